@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Exposes game data in the inspector.
+/// </summary>
+public class GameDataViewer : MonoBehaviour {
+    public GameData data;
+}

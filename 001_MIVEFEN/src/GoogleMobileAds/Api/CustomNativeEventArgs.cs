@@ -1,0 +1,16 @@
+using System;
+
+namespace GoogleMobileAds.Api
+{
+    /// <summary>
+    /// Event data carrying the custom native template ad involved.
+    /// </summary>
+    public class CustomNativeEventArgs : EventArgs
+    {
+        public CustomNativeTemplateAd nativeAd
+        {
+            get;
+            set;
+        }
+    }
+}
