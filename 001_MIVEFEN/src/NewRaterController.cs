@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using Firebase.Analytics;
 using MIVEFEN.Rater.Controller;
-using Facebook.Unity;
 using DG.Tweening;
 using TMPro;
 
