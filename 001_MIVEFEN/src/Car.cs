@@ -1,0 +1,11 @@
+public class Car
+{
+    public enum ShiftType
+    {
+        None,
+        Early,
+        Good,
+        Perfect,
+        Over
+    }
+}

@@ -1,0 +1,5 @@
+public enum CurrencyType
+{
+    Cash,
+    Premium
+}

@@ -1,0 +1,7 @@
+using System;
+
+[Serializable]
+public class LimitedRaceData : RaceData
+{
+    public string requiredCarId;
+}

@@ -1,0 +1,40 @@
+namespace MIVEFEN.Connectivity.Internal
+{
+    public class ConnectivitySetterAndroid : IConnectivity
+    {
+        public void Init()
+        {
+            ConnectivityAndroid.Init();
+        }
+
+        public bool IsConnected()
+        {
+            return ConnectivityAndroid.IsConnected();
+        }
+
+        public bool IsConnectedWifi()
+        {
+            return ConnectivityAndroid.IsConnectedWifi();
+        }
+
+        public bool IsConnectedMobile()
+        {
+            return ConnectivityAndroid.IsConnectedMobile();
+        }
+
+        public bool IsConnectedFast()
+        {
+            return ConnectivityAndroid.IsConnectedFast();
+        }
+
+        public void Register()
+        {
+            ConnectivityAndroid.Register();
+        }
+
+        public void Deregister()
+        {
+            ConnectivityAndroid.Deregister();
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace MIVEFEN.GoogleDriveAccess
+{
+	public enum FileUpdateStatus
+	{
+		Ready,
+		Working,
+		Error
+	}
+}

@@ -1,0 +1,128 @@
+using System;
+using System.Collections;
+using UnityEngine;
+using UnityEngine.Networking;
+
+namespace MIVEFEN.Rater.Standard
+{
+    // Rate-the-game prompt: show() runs once per session when every provided figure reaches the
+    // config's threshold, canShow() agrees, and the player has neither rated nor postponed.
+    public class StandardRaterBase<T> : MonoBehaviour where T : StandardRaterBase<T>
+    {
+        const string RatedKey = "rater_rated";
+        const string PostponedUntilKey = "rater_postponedUntil";
+
+        static T instance;
+
+        Func<int> sessionNumber, totalGameCount, gameBalance, gamesWonInRow;
+        Func<bool> canShow;
+        Action show;
+        bool shown;
+
+        public static T Instance
+        {
+            get
+            {
+                if (!instance)
+                {
+                    var go = new GameObject(typeof(T).Name);
+                    DontDestroyOnLoad(go);
+                    instance = go.AddComponent<T>();
+                    instance.Init();
+                }
+                return instance;
+            }
+        }
+
+        public static RaterConfig Config
+        {
+            get { return RaterConfig.Current; }
+        }
+
+        // Subclasses set the config source and call the six-argument Init here.
+        public virtual void Init()
+        {
+            Init(() => GameSessionInfo.sessionNumber, () => GameSessionInfo.totalGameCount, null, null, null, null);
+        }
+
+        protected void Init(Func<int> sessionNumber, Func<int> totalGameCount, Func<int> gameBalance, Func<int> gamesWonInRow, Func<bool> canShow, Action show)
+        {
+            this.sessionNumber = sessionNumber;
+            this.totalGameCount = totalGameCount;
+            this.gameBalance = gameBalance;
+            this.gamesWonInRow = gamesWonInRow;
+            this.canShow = canShow;
+            this.show = show;
+            CheckAndShow();
+        }
+
+        public void SetConfigUrlOverride(string url)
+        {
+            StartCoroutine(FetchConfig(url));
+        }
+
+        IEnumerator FetchConfig(string url)
+        {
+            UnityWebRequest request = UnityWebRequest.Get(url);
+            yield return request.SendWebRequest();
+            if (request.isNetworkError || request.isHttpError)
+            {
+                Debug.LogWarning("[Rater] Config fetch failed (" + request.error + "), keeping the defaults.");
+                yield break;
+            }
+            try
+            {
+                RaterConfig.Current = JsonUtility.FromJson<RaterConfig>(request.downloadHandler.text);
+            }
+            catch (Exception e)
+            {
+                Debug.LogWarning("[Rater] Bad config, keeping the defaults: " + e.Message);
+                yield break;
+            }
+            CheckAndShow();
+        }
+
+        static bool Reached(Func<int> figure, int threshold)
+        {
+            return figure == null || figure() >= threshold;
+        }
+
+        public bool IsRated
+        {
+            get { return PlayerPrefs.GetInt(RatedKey, 0) == 1; }
+        }
+
+        public bool IsPostponed
+        {
+            get { return GameSessionInfo.sessionNumber < PlayerPrefs.GetInt(PostponedUntilKey, 0); }
+        }
+
+        void CheckAndShow()
+        {
+            RaterConfig c = Config;
+            if (shown || show == null || IsRated || IsPostponed)
+                return;
+            if (!Reached(sessionNumber, c.minSessions) || !Reached(totalGameCount, c.minGames)
+                || !Reached(gameBalance, c.minBalance) || !Reached(gamesWonInRow, c.minWinsInRow))
+                return;
+            if (canShow != null && !canShow())
+                return;
+            shown = true;
+            show();
+        }
+
+        public void HighAction()
+        {
+            PlayerPrefs.SetInt(RatedKey, 1);
+            PlayerPrefs.Save();
+            if (!string.IsNullOrEmpty(Config.storeUrl))
+                Application.OpenURL(Config.storeUrl);
+        }
+
+        public void LowAction()
+        {
+            PlayerPrefs.SetInt(PostponedUntilKey, GameSessionInfo.sessionNumber + Config.postponeSessions);
+            PlayerPrefs.Save();
+        }
+    }
+}

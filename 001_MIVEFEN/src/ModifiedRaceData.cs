@@ -1,0 +1,7 @@
+using System;
+
+[Serializable]
+public class ModifiedRaceData : RaceData
+{
+    public int maxRating;
+}

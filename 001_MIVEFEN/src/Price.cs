@@ -1,0 +1,6 @@
+[System.Serializable]
+public class Price
+{
+    public int amount;
+    public CurrencyType currency;
+}

@@ -1,0 +1,6 @@
+[System.Serializable]
+public class Reward
+{
+    public int amount;
+    public CurrencyType currency;
+}

@@ -1,0 +1,5 @@
+// Named only as a serialized field type (CarEngineParams.stats).
+[System.Serializable]
+public class StatGroup
+{
+}

@@ -1,0 +1,8 @@
+// Stand-in for Firebase.Analytics.FirebaseAnalytics: events are written to the log.
+using UnityEngine;
+
+namespace Firebase.Analytics {
+    public static class FirebaseAnalytics {
+        public static void LogEvent(string name) { Debug.Log("Analytics: " + name); }
+    }
+}

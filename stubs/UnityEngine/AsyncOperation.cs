@@ -1,0 +1,8 @@
+// Stand-in for UnityEngine.AsyncOperation: a yieldable operation that the engine marks done.
+namespace UnityEngine {
+    public class AsyncOperation : YieldInstruction {
+        public bool isDone { get; private set; }
+        public virtual float progress => isDone ? 1f : 0f;
+        internal void Finish() => isDone = true;
+    }
+}

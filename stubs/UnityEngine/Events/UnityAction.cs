@@ -1,0 +1,5 @@
+// Stand-in for UnityEngine.Events.UnityAction: Unity's callback delegate types.
+namespace UnityEngine.Events {
+    public delegate void UnityAction();
+    public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
+}

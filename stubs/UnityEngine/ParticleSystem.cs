@@ -1,0 +1,8 @@
+// Stand-in for UnityEngine.ParticleSystem: play/stop state without particles.
+namespace UnityEngine {
+    public class ParticleSystem : Component {
+        public bool isPlaying { get; private set; }
+        public void Play() => isPlaying = true;
+        public void Stop() => isPlaying = false;
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for UnityEngine.Serialization.FormerlySerializedAsAttribute: the old name of a serialized field.
+using System;
+
+namespace UnityEngine.Serialization {
+    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
+    public class FormerlySerializedAsAttribute : Attribute {
+        public FormerlySerializedAsAttribute(string oldName) {}
+    }
+}

@@ -1,0 +1,4 @@
+// Stand-in for UnityEngine.Sprite: a blank sprite asset.
+namespace UnityEngine {
+    public class Sprite : Object {}
+}

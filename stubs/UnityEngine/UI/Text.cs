@@ -1,0 +1,8 @@
+// Stand-in for UnityEngine.UI.Text: UI text whose settings are recorded.
+namespace UnityEngine.UI {
+    public class Text : MonoBehaviour {
+        public string text = "";
+        public Font font;
+        public int fontSize = 14;
+    }
+}

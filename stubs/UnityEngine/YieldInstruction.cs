@@ -1,0 +1,4 @@
+// Stand-in for UnityEngine.YieldInstruction: base of the things a coroutine can wait for.
+namespace UnityEngine {
+    public class YieldInstruction {}
+}
