@@ -12,7 +12,7 @@ public static class EscapeButtonHandler
         if (listener == null)
         {
             var go = new GameObject("EscapeButtonHandler");
-            go.hideFlags = HideFlags.HideAndDontSave;
+            go.hideFlags = HideFlags.DontSave;
             Object.DontDestroyOnLoad(go);
             listener = go.AddComponent<EscapeButtonListener>();
         }

@@ -34,7 +34,7 @@ namespace MIVEFEN.Ads {
 
         static void Log(string message) { if (Parameters.logsEnabled) Debug.Log("Ads: " + message); }
 
-        public static bool IsInterstitialReady() { return instance && instance.interstitial == "loaded"; }
+        public static bool IsInterstitialReady() => instance && instance.interstitial == "loaded";
 
         // DEVICE_NETWORK=offline means no connection; unset asks the machine.
         public static bool IsConnected() {
@@ -62,16 +62,16 @@ namespace MIVEFEN.Ads {
             if (initCalled) Begin();
         }
 
-        public void MarkSceneLoaded() { sceneLoaded = true; }
+        public void MarkSceneLoaded() => sceneLoaded = true;
 
         // Init finishes with the first interstitial load, whether it succeeds or fails.
-        public bool IsInitFinished() { return initFinished; }
+        public bool IsInitFinished() => initFinished;
 
         // Reads the saved counters ("trigger=n;...") and starts loading the interstitial.
         void Begin() {
             foreach (var pair in ((customPrefs ? load(Key) : PlayerPrefs.GetString(Key)) ?? "").Split(';')) {
-                int eq = pair.LastIndexOf('='), n;
-                if (eq > 0 && int.TryParse(pair.Substring(eq + 1), out n)) Add(pair.Substring(0, eq), n);
+                int eq = pair.LastIndexOf('=');
+                if (eq > 0 && int.TryParse(pair.Substring(eq + 1), out int n)) Add(pair.Substring(0, eq), n);
             }
             loaded = true;
             Load();
@@ -106,9 +106,9 @@ namespace MIVEFEN.Ads {
             else { PlayerPrefs.SetString(Key, text); PlayerPrefs.Save(); }
         }
 
-        public bool CanShowInGameInterstitial(string showTriggerName) { return initFinished && interstitial == "loaded"; }
-        public bool CanShowEntryInterstitial() { return CanShowInGameInterstitial("app_entry"); }
-        public bool TryShowEntryInterstitial() { return ShowInGameInterstitial("app_entry"); }
+        public bool CanShowInGameInterstitial(string showTriggerName) => initFinished && interstitial == "loaded";
+        public bool CanShowEntryInterstitial() => CanShowInGameInterstitial("app_entry");
+        public bool TryShowEntryInterstitial() => ShowInGameInterstitial("app_entry");
 
         public bool ShowInGameInterstitial(string showTriggerName) {
             bool can = CanShowInGameInterstitial(showTriggerName);
@@ -138,10 +138,6 @@ namespace MIVEFEN.Ads {
                 + string.Concat(counters.Select(kv => "\n" + kv.Key + ": " + kv.Value));
         }
 
-        int Add(string key, int amount) {
-            int n;
-            counters.TryGetValue(key, out n);
-            return counters[key] = n + amount;
-        }
+        int Add(string key, int amount) => counters[key] = counters.GetValueOrDefault(key) + amount;
     }
 }

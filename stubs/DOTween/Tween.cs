@@ -44,7 +44,7 @@ namespace DG.Tweening {
 
         internal float Eased(float pos) {
             float x = duration > 0 ? Math.Min(pos / duration, 1f) : 1f;
-            if (curve != null) return curve.Evaluate(x);
+            if (curve != null) return curve.Evaluate(x * (curve.keys.Length > 0 ? curve.keys[^1].time : 1f)); // curve spans its own time
             if (ease == Ease.Linear) return x;
             if (ease == Ease.InOutSine) return -0.5f * ((float)Math.Cos(Math.PI * x) - 1f);
             return 1f - (1f - x) * (1f - x);

@@ -26,14 +26,12 @@ namespace Firebase.RemoteConfig {
                 kv => kv.Value is bool b ? (b ? "true" : "false") : Convert.ToString(kv.Value, CultureInfo.InvariantCulture) ?? "");
         }
 
-        public static IEnumerable<string> GetKeys(string ns) { return defaults.Keys.Union(active.Keys).ToList(); }
-
-        public static ConfigValue GetValue(string key) { return GetValue(key, null); }
+        public static IEnumerable<string> GetKeys(string ns) => defaults.Keys.Union(active.Keys).ToList();
+        public static ConfigValue GetValue(string key) => GetValue(key, null);
 
         // One namespace only: ns is ignored.
         public static ConfigValue GetValue(string key, string ns) {
-            string s;
-            return new ConfigValue(active.TryGetValue(key, out s) || defaults.TryGetValue(key, out s) ? s : "");
+            return new ConfigValue(active.TryGetValue(key, out string s) || defaults.TryGetValue(key, out s) ? s : "");
         }
 
         // Completes at once; no file means nothing new. A fetch younger than cacheExpiration (frame time) is kept.

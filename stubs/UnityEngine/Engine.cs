@@ -75,15 +75,10 @@ namespace UnityEngine {
         }
 
         public static void Frames(int n) { for (int i = 0; i < n; i++) Frame(); }
-        public static void Seconds(float s) {
-            for (float end = Time.realtimeSinceStartup + s - 1e-4f; Time.realtimeSinceStartup < end;) Frame();
-        }
+        public static void Seconds(float s) { for (float end = Time.realtimeSinceStartup + s - 1e-4f; Time.realtimeSinceStartup < end;) Frame(); }
 
         public static void Reset() {
-            foreach (var g in objects) {
-                g.dead = true;
-                g.comps.ForEach(c => c.dead = true);
-            }
+            objects.ForEach(g => g.comps.ForEach(c => c.dead = g.dead = true));
             objects.Clear(); behaviours.Clear(); coroutines.Clear(); timers.Clear(); doomed.Clear();
             posted = new ConcurrentQueue<Action>();
             pendingScene = null;
@@ -97,15 +92,11 @@ namespace UnityEngine {
             Try(Resetting);
         }
 
-        public static void ApplicationPause(bool paused) {
-            foreach (var b in behaviours.ToArray()) if (b.isActiveAndEnabled) Call(b, "OnApplicationPause", paused);
-        }
+        public static void ApplicationPause(bool paused) { foreach (var b in behaviours.ToArray()) if (b.isActiveAndEnabled) Call(b, "OnApplicationPause", paused); }
 
         public static void Post(Action a) => posted.Enqueue(a);
         public static bool SendMessage(Component target, string method, params object[] args) => target is MonoBehaviour b && b.isActiveAndEnabled && Call(b, method, args);
-        public static void SendMessageToObject(GameObject go, string method, params object[] args) {
-            if (go) foreach (var c in go.comps.ToArray()) SendMessage(c, method, args);
-        }
+        public static void SendMessageToObject(GameObject go, string method, params object[] args) { if (go) foreach (var c in go.comps.ToArray()) SendMessage(c, method, args); }
 
         internal static void Quit() { QuitRequested = true; Try(QuitCalled); }
 
@@ -115,9 +106,7 @@ namespace UnityEngine {
             }
         }
 
-        static void Each(string message) {
-            foreach (var b in behaviours.ToArray()) if (b.started && b.isActiveAndEnabled) Call(b, message);
-        }
+        static void Each(string message) { foreach (var b in behaviours.ToArray()) if (b.started && b.isActiveAndEnabled) Call(b, message); }
 
         internal static MethodInfo Method(Type type, string name, int argc) {
             if (!methods.TryGetValue((type, name), out var found)) {
@@ -162,10 +151,7 @@ namespace UnityEngine {
         internal static void Wake(MonoBehaviour b) {
             if (b.dead) return;
             if (!b.awoken && b.go.activeInHierarchy) {
-                if (deferred != null) {
-                    if (!deferred.Contains(b)) deferred.Add(b);
-                    return;
-                }
+                if (deferred != null) { if (!deferred.Contains(b)) deferred.Add(b); return; }
                 b.awoken = true;
                 Call(b, "Awake");
             }
@@ -182,15 +168,12 @@ namespace UnityEngine {
 
         internal static void Destroy(Object o, float t) {
             if (t > 0f) timers.Add(new InvokeTimer { at = Time.time + t, act = () => Destroy(o, 0f) });
+            else if (o is Transform) Debug.LogError("Destroying the transform component is not permitted.");
             else if (o && !doomed.Contains(o)) doomed.Add(o);
         }
 
         internal static void Kill(Object o) {
             if (!o) return;
-            if (o is Transform) {
-                Debug.LogError("Destroying the transform component is not permitted. Destroy the GameObject instead.");
-                return;
-            }
             var bs = o is GameObject g ? g.Collect<MonoBehaviour>(true, true) : new List<MonoBehaviour>();
             if (o is MonoBehaviour mb) bs.Add(mb);
             foreach (var b in bs) if (b.on) { b.on = false; Call(b, "OnDisable"); }

@@ -1,4 +1,7 @@
 // Stand-in for UnityEngine.HideFlags: editor visibility flags (recorded only).
+using System;
+
 namespace UnityEngine {
-    public enum HideFlags { None = 0, DontSave = 52 }
+    [Flags]
+    public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSaveInEditor = 4, NotEditable = 8, DontSaveInBuild = 16, DontUnloadUnusedAsset = 32, DontSave = 52, HideAndDontSave = 61 }
 }

@@ -24,9 +24,10 @@ namespace UnityEngine {
             var t = g.tf;
             g.tag = Str(e, "tag") ?? g.tag;
             if (e.TryGetProperty("active", out var a)) g.self = a.GetBoolean();
-            if (e.TryGetProperty("position", out var p)) t.localPosition = (Vector3)JsonUtility.Read(p, typeof(Vector3), null, null);
-            if (e.TryGetProperty("rotation", out var r)) t.localEulerAngles = (Vector3)JsonUtility.Read(r, typeof(Vector3), null, null);
-            if (e.TryGetProperty("scale", out var s)) t.localScale = (Vector3)JsonUtility.Read(s, typeof(Vector3), null, null);
+            Func<string, Vector3, Vector3> v3 = (k, d) => e.TryGetProperty(k, out var v) ? (Vector3)JsonUtility.Read(v, typeof(Vector3), null, null) : d;
+            t.localPosition = v3("position", Vector3.zero);
+            t.localEulerAngles = v3("rotation", Vector3.zero);
+            t.localScale = v3("scale", Vector3.one);
             if (e.TryGetProperty("components", out var cs)) foreach (var c in cs.EnumerateArray()) {
                 var type = FindType(Str(c, "type"));
                 if (type == null) Debug.LogError("Prefab " + name + ": unknown component type " + Str(c, "type"));
@@ -44,15 +45,17 @@ namespace UnityEngine {
 
         // A serialized field, else a settable property (the engine's components).
         static void Set(Component c, JsonElement e, GameObject root) {
+            Func<string, Type, object> refs = (s, t) => Ref(root, s, t);
             foreach (var p in e.EnumerateObject()) if (p.Name != "type") {
-                var f = JsonUtility.Fields(c.GetType()).FirstOrDefault(x => x.Name == p.Name);
-                var pr = f == null ? c.GetType().GetProperty(p.Name) : null;
                 try {
-                    if (f != null) f.SetValue(c, JsonUtility.Read(p.Value, f.FieldType, f.GetValue(c), (s, t) => Ref(root, s, t)));
-                    else if (pr != null && pr.CanWrite) pr.SetValue(c, JsonUtility.Read(p.Value, pr.PropertyType, pr.GetValue(c), (s, t) => Ref(root, s, t)));
-                    else Debug.LogError("Prefab " + root.name + ": " + c.GetType().Name + " has no field " + p.Name);
+                    var f = JsonUtility.Fields(c.GetType()).FirstOrDefault(x => x.Name == p.Name);
+                    if (f != null) f.SetValue(c, JsonUtility.Read(p.Value, f.FieldType, f.GetValue(c), refs));
+                    else {
+                        var pr = c.GetType().GetProperty(p.Name) ?? throw new MissingMemberException(c.GetType().Name, p.Name);
+                        pr.SetValue(c, JsonUtility.Read(p.Value, pr.PropertyType, pr.GetValue(c), refs));
+                    }
                 } catch (Exception x) {
-                    Debug.LogError("Prefab " + root.name + ": " + c.GetType().Name + "." + p.Name + ": " + x.Message);
+                    Debug.LogError("Prefab " + root.name + ": " + x.Message);
                 }
             }
         }

@@ -36,10 +36,11 @@ namespace UnityEngine {
 
         static Object FromFile(string f, string name, Type t) {
             string ext = Path.GetFileName(f).Substring(name.Length).ToLowerInvariant();
-            bool any = t == typeof(Object);
-            if (ext == ".prefab.json" && (any || t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t))) {
+            if (t == typeof(Object)) t = ext == ".prefab.json" ? typeof(GameObject) : ext == ".mat" || ext == ".mat.json" ? typeof(Material)
+                : texts.Contains(ext) ? typeof(TextAsset) : ext == ".ttf" || ext == ".otf" ? typeof(Font) : typeof(Texture2D);
+            if (ext == ".prefab.json" && (t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t))) {
                 var g = PrefabLoader.Build(File.ReadAllText(f), name);
-                return any || t == typeof(GameObject) ? g : g.GetComponent(t);
+                return t == typeof(GameObject) ? g : g.GetComponent(t);
             }
             if (ext.EndsWith(".json") && typeof(ScriptableObject).IsAssignableFrom(t)) {
                 var so = ScriptableObject.CreateInstance(t);
@@ -48,8 +49,7 @@ namespace UnityEngine {
                 return so;
             }
             if (ext.EndsWith(".json") && t == typeof(Material)) return Material.FromJson(File.ReadAllText(f), name);
-            if ((any || t == typeof(TextAsset)) && texts.Contains(ext)) return new TextAsset(File.ReadAllText(f)) { name = name };
-            if (any) t = ext == ".ttf" || ext == ".otf" ? typeof(Font) : ext == ".mat" ? typeof(Material) : typeof(Texture2D);
+            if (t == typeof(TextAsset)) return texts.Contains(ext) ? new TextAsset(File.ReadAllText(f)) { name = name } : null;
             return Blank(t, name);
         }
 

@@ -55,7 +55,7 @@ namespace MIVEFEN.GoogleDriveAccess
 		}
 
 		// The asset's file in the Resources folder beside the program (where the editor would give its Assets path).
-		public static string GetEditorAssetPath(Object asset)
+		public static string GetEditorAssetPath(UnityEngine.Object asset)
 		{
 			string root = Path.Combine(AppContext.BaseDirectory, "Resources");
 			if (!asset || !Directory.Exists(root))
