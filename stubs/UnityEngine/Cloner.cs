@@ -35,7 +35,7 @@ namespace UnityEngine {
 
         static void Copy(object src, object dst, Dictionary<object, object> map) {
             for (var t = src.GetType(); t != typeof(Object) && t != typeof(object); t = t.BaseType)
-                foreach (var f in t.GetFields(All)) if (!f.Attributes.HasFlag(FieldAttributes.NotSerialized)) f.SetValue(dst, Value(f.GetValue(src), map));
+                foreach (var f in t.GetFields(All)) if (!f.IsDefined(typeof(NonSerializedAttribute))) f.SetValue(dst, Value(f.GetValue(src), map));
         }
 
         // Objects of the tree map to their copies; arrays, lists and the game's [Serializable] classes are copied deeply.
@@ -53,7 +53,7 @@ namespace UnityEngine {
                 foreach (var x in (IList)v) n.Add(Value(x, map));
                 return n;
             }
-            if (v is Object || t.IsValueType || !t.Attributes.HasFlag(TypeAttributes.Serializable) || v is Delegate || t.Assembly == typeof(object).Assembly) return v;
+            if (v is Object || t.IsValueType || !t.IsDefined(typeof(SerializableAttribute)) || v is Delegate || t.Assembly == typeof(object).Assembly) return v;
             var o = t.GetConstructor(All & ~BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null) != null ? Activator.CreateInstance(t, true) : RuntimeHelpers.GetUninitializedObject(t);
             Copy(v, map[v] = o, map);
             return o;

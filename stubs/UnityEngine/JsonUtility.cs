@@ -17,7 +17,7 @@ namespace UnityEngine {
             var l = new List<FieldInfo>();
             for (var t = type; t != typeof(Object) && t != typeof(object) && t != typeof(ValueType); t = t.BaseType)
                 l.InsertRange(0, Array.FindAll(t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly),
-                    f => !f.Attributes.HasFlag(FieldAttributes.NotSerialized) && !typeof(Delegate).IsAssignableFrom(f.FieldType) && (f.IsPublic || f.IsDefined(typeof(SerializeField)))));
+                    f => !f.IsDefined(typeof(NonSerializedAttribute)) && !typeof(Delegate).IsAssignableFrom(f.FieldType) && (f.IsPublic || f.IsDefined(typeof(SerializeField)))));
             return fields[type] = l.ToArray();
         }
 

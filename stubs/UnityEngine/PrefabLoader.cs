@@ -70,11 +70,16 @@ namespace UnityEngine {
             return tf == null ? null : t == typeof(GameObject) ? tf.go : (object)tf.go.GetComponent(t);
         }
 
-        internal static Type FindType(string name) {
+        // Over the loaded assemblies, then over those beside the program (the game's may not be loaded yet).
+        internal static Type FindType(string name, bool loadAll = true) {
             if (name == null) return null;
             if (types.TryGetValue(name, out var t)) return t;
-            var all = AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => a.GetTypes());
+            var all = AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => { try { return a.GetTypes(); } catch (ReflectionTypeLoadException x) { return x.Types.Where(y => y != null).ToArray(); } });
             t = all.FirstOrDefault(x => x.FullName == name) ?? all.FirstOrDefault(x => x.Name == name && typeof(Component).IsAssignableFrom(x));
+            if (t == null && loadAll) {
+                foreach (var f in System.IO.Directory.GetFiles(AppContext.BaseDirectory, "*.dll")) try { Assembly.Load(AssemblyName.GetAssemblyName(f)); } catch (Exception) {}
+                return FindType(name, false);
+            }
             return t == null ? null : types[name] = t;
         }
     }
