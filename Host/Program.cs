@@ -84,14 +84,14 @@ namespace Host
                 return;
             }
             Console.WriteLine(go.name + (go.activeInHierarchy ? "" : " (inactive)") + " tag " + go.tag + " at " + go.transform.position);
-            foreach (var c in go.GetComponents<Component>())
+            foreach (var c in go.GetComponents<Component>().Where(c => !(c is Transform)))
             {
                 var t = c.GetType();
                 var values = t.GetFields(BindingFlags.Public | BindingFlags.Instance).Select(f => f.Name + "=" + Fmt(f.GetValue(c)));
                 // Stand-in components keep their state in properties (TextMesh.text, Rigidbody2D.velocity ...).
-                if (t.Assembly == typeof(GameObject).Assembly && !(c is Transform))
+                if (t.Assembly == typeof(GameObject).Assembly)
                     values = values.Concat(t.GetProperties(BindingFlags.Public | BindingFlags.Instance)
-                        .Where(p => p.CanRead && p.GetIndexParameters().Length == 0 && p.DeclaringType != typeof(Object) && p.DeclaringType != typeof(Component) && Simple(p.PropertyType))
+                        .Where(p => p.CanRead && p.GetIndexParameters().Length == 0 && p.DeclaringType != typeof(Object) && p.DeclaringType != typeof(Component) && p.Name != "isActiveAndEnabled" && Simple(p.PropertyType))
                         .Select(p => p.Name + "=" + Fmt(Try(() => p.GetValue(c)))));
                 if (c is Behaviour b && !b.enabled)
                     values = values.Prepend("(disabled)");
@@ -113,7 +113,10 @@ namespace Host
             return null;
         }
 
-        static bool Simple(Type t) { return t.IsPrimitive || t.IsEnum || t == typeof(string) || (t.IsValueType && t.Namespace == "UnityEngine"); }
+        static bool Simple(Type t)
+        {
+            return t.IsPrimitive || t.IsEnum || t == typeof(string) || (t.IsValueType && t.Namespace == "UnityEngine" && t.GetMethod("ToString", Type.EmptyTypes).DeclaringType == t);
+        }
 
         static object Try(Func<object> get)
         {

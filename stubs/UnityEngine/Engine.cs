@@ -191,9 +191,9 @@ namespace UnityEngine {
             coroutines.ForEach(c => c.done |= c.owner.dead);
         }
 
-        // Unloads every object not kept by DontDestroyOnLoad, builds the scene, then wakes its objects together.
+        // Unloads every object not kept (DontDestroyOnLoad, HideFlags.DontSave), builds the scene, then wakes its objects together.
         static void Load(string name) {
-            foreach (var g in objects.ToArray()) if (g.tf.par == null && !g.kept && !g.template) Kill(g);
+            foreach (var g in objects.ToArray()) if (g.tf.par == null && !g.kept && !g.template && (g.hideFlags & HideFlags.DontSave) == 0) Kill(g);
             SceneManager.active = new Scene(name);
             deferred = new List<MonoBehaviour>();
             try { Scenes[name](); } catch (Exception e) { Debug.LogException(e); }
