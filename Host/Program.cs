@@ -51,8 +51,14 @@ namespace Host
             string[] a = arg.Split(' ', StringSplitOptions.RemoveEmptyEntries);
             switch (cmd)
             {
-                case "frames": Engine.Frames(int.Parse(a[0])); return true;
-                case "wait": Engine.Seconds(float.Parse(a[0])); return true;
+                case "frames":
+                    int n = int.Parse(a[0]);
+                    Until(() => n-- <= 0);
+                    return true;
+                case "wait":
+                    float end = Time.realtimeSinceStartup + float.Parse(a[0]) - 1e-4f;
+                    Until(() => Time.realtimeSinceStartup >= end);
+                    return true;
                 case "click":
                     if (!GUI.Click(arg))
                         Console.WriteLine("no button '" + arg + "' drawn last frame");
@@ -71,6 +77,13 @@ namespace Host
             }
             Engine.Frame();
             return true;
+        }
+
+        // Runs frames until done, or until Application.Quit was called.
+        static void Until(Func<bool> done)
+        {
+            while (!Engine.QuitRequested && !done())
+                Engine.Frame();
         }
 
         static void Show(string name)

@@ -29,7 +29,7 @@ namespace Host
         static void Pong()
         {
             var overlay = Scenes.Label("AdOverlay", 0, 0, "Ad showing").gameObject;
-            overlay.transform.SetParent(Scenes.MainCamera(true).transform, false);
+            overlay.transform.SetParent(Scenes.MainCamera().transform, false);
             overlay.SetActive(false);
 
             var ball = Scenes.Make("Ball", tag: "Ball");

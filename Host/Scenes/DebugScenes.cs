@@ -14,19 +14,20 @@ namespace Host
 
         static void Test()
         {
-            Scenes.MainCamera(true);
+            Scenes.MainCamera();
             var test = new GameObject("Test").AddComponent<Test>();
             test.statDisplay = StatDisplay("StatDisplay", 2);
             test.statDisplay2 = StatDisplay("StatDisplay2", 1);
-            test.cube = Scenes.Make("Cube", 3, 0).transform;
 
             // Holding the pointer on this box for two seconds toggles the debug GUI.
             var enabler = Scenes.Make("DebugEnabler");
             enabler.AddComponent<BoxCollider>().size = new Vector3(2, 2, 1);
             enabler.AddComponent<DebugEnabler>();
 
+            var factory = Scenes.Make("Factory");
             var water = Scenes.Make("water", 0, -3);
-            new GameObject("FactoryWaterDebug").AddComponent<FactoryWaterDebug>().water = water;
+            water.transform.SetParent(factory.transform, true);
+            factory.AddComponent<FactoryWaterDebug>().water = water;
         }
 
         static ChangeableStatDisplay StatDisplay(string name, float y)

@@ -20,10 +20,10 @@ namespace Host
             return go;
         }
 
-        public static Camera MainCamera(bool orthographic)
+        public static Camera MainCamera()
         {
             var cam = Make("Main Camera", 0, 0, -10, "MainCamera").AddComponent<Camera>();
-            cam.orthographic = orthographic;
+            cam.orthographic = true;
             cam.orthographicSize = 5;
             return cam;
         }
