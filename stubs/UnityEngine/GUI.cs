@@ -40,7 +40,10 @@ namespace UnityEngine {
         public static void Label(Rect position, string text) { Add("Label", position, text); }
         public static string TextField(Rect position, string text) { Add("TextField", position, text); return text; }
 
+        // A held pointer over the slider sets its value, as a drag does in Unity.
         public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue) {
+            Vector2 p = new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
+            if (Input.GetMouseButton(0) && position.Contains(p)) value = leftValue + (rightValue - leftValue) * (p.x - position.x) / position.width;
             value = Math.Clamp(value, Math.Min(leftValue, rightValue), Math.Max(leftValue, rightValue));
             Add("HorizontalSlider", position, FormattableString.Invariant($"{value}"));
             return value;

@@ -1,0 +1,143 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using MIVEFEN.Connectivity;
+using MIVEFEN.Connectivity.Internal;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+using Object = UnityEngine.Object;
+
+namespace Tests
+{
+    public class ConnectivityTests : EngineTest
+    {
+        readonly List<bool> got = new List<bool>();
+
+        public ConnectivityTests()
+        {
+            // Static state outlives Engine.Reset: the destroyed flag and earlier tests' event handlers.
+            foreach (var f in new[] { typeof(ConnectivityBase).GetField("applicationIsQuiting", Statics), typeof(ConnectivityBase).GetField("onNetworkStateChangeEvent", Statics),
+                typeof(NetworkStateReceiver).GetField("onNetworkStateChangeEvent", Statics), typeof(Connectivity).GetField("OnNetworkStateChange", Statics) })
+                f.SetValue(null, null);
+            Connectivity.OnNetworkStateChange += got.Add;
+        }
+
+        const BindingFlags Statics = BindingFlags.Static | BindingFlags.NonPublic;
+
+        static void Network(string state) { Environment.SetEnvironmentVariable("DEVICE_NETWORK", state); }
+
+        // The plug-in watches on a timer thread; its messages arrive in a later frame.
+        void WaitFor(int count)
+        {
+            for (int i = 0; i < 150 && got.Count < count; i++)
+            {
+                Thread.Sleep(10);
+                Engine.Frame();
+            }
+        }
+
+        [Fact]
+        public void InstanceMakesOneConnectivityAndReceiverAnsweringFromTheDevice()
+        {
+            Network("offline");
+            var c = Connectivity.Instance;
+            Assert.Same(c, Connectivity.Instance);
+            Engine.Frame();
+            Assert.Single(Object.FindObjectsOfType<Connectivity>());
+            Assert.Single(Object.FindObjectsOfType<NetworkStateReceiver>());
+            Assert.False(c.IsInternetConnected());
+            foreach (var state in new[] { "online", "wifi", "mobile" })
+            {
+                Network(state);
+                Assert.True(c.IsInternetConnected());
+            }
+
+            // A Connectivity made elsewhere is never taken as the instance.
+            Engine.Reset();
+            new GameObject("Other").AddComponent<Connectivity>();
+            Assert.True(Connectivity.Instance == null);
+        }
+
+        [Fact]
+        public void NetworkChangesReachOnNetworkStateChange()
+        {
+            var seen = new List<bool>();
+            ConnectivityBase.onNetworkStateChangeEvent += seen.Add;
+            Network("wifi");
+            Assert.True(Connectivity.Instance != null);
+            WaitFor(1);
+            Network("mobile");
+            WaitFor(2);
+            Network("offline");
+            WaitFor(3);
+            Assert.Equal(new[] { true, true, false }, got);
+            Assert.Equal(got, seen);
+        }
+
+        [Fact]
+        public void PauseDeregistersAndResumeRegistersAgain()
+        {
+            Network("online");
+            Assert.True(Connectivity.Instance != null);
+            WaitFor(1);
+            Engine.ApplicationPause(true);
+            Network("offline");
+            WaitFor(2);
+            Assert.Single(got);
+            Engine.ApplicationPause(false);
+            WaitFor(2);
+            Assert.Equal(new[] { true, false }, got);
+        }
+
+        [Fact]
+        public void AfterADestroyANewConnectivitySkipsItsSetup()
+        {
+            var first = new GameObject("First").AddComponent<ConnectivityExample>();
+            Object.Destroy(first.gameObject);
+            Object.Destroy(Object.FindObjectOfType<NetworkStateReceiver>().gameObject);
+            Engine.Frame();
+            Assert.True(Connectivity.Instance != null);
+            Assert.True(Object.FindObjectOfType<NetworkStateReceiver>() == null);
+        }
+
+        [Fact]
+        public void ExampleSceneDrawsItsFourButtons()
+        {
+            SceneManager.LoadScene("ConnectivityExample");
+            Engine.Frames(2);
+            Assert.Equal(new[] { "Is conn?", "Is conn\nWIFI?", "Is conn\nMobile?", "Is conn\nFast?" }, GUI.Controls.Select(c => c.label));
+            Assert.True(Object.FindObjectOfType<NetworkStateReceiver>() != null);
+            Assert.True(GUI.Click("Is conn Fast?"));
+            Engine.Frame();
+        }
+
+        [Fact]
+        public void AndroidPluginsAnswerFromTheDevice()
+        {
+            Environment.SetEnvironmentVariable("DEVICE_VERSION_CODE", "42");
+            Assert.Equal(42, VersionChecker.GetBundleVersionCode());
+
+            var culture = CultureInfo.CurrentCulture;
+            var log = new StringWriter();
+            var stdout = Console.Out;
+            try
+            {
+                CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
+                Assert.Equal("fr-FR", typeof(Connectivity).Assembly.GetType("MIVEFEN.Ads.Internal.LocaleGetter").GetMethod("GetLocale").Invoke(null, null));
+                Console.SetOut(log);
+                SharePlugin.Share("me@example.com", "Hi", "Text", "/tmp/a.png", true);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+                Console.SetOut(stdout);
+            }
+            Assert.Contains("to me@example.com, subject \"Hi\", message \"Text\", file /tmp/a.png, email apps only True", log.ToString());
+        }
+    }
+}
