@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -20,29 +19,24 @@ namespace Tests
 
         public ConnectivityTests()
         {
-            // Static state outlives Engine.Reset: the destroyed flag and earlier tests' event handlers.
-            foreach (var f in new[] { typeof(ConnectivityBase).GetField("applicationIsQuiting", Statics), typeof(ConnectivityBase).GetField("onNetworkStateChangeEvent", Statics),
-                typeof(NetworkStateReceiver).GetField("onNetworkStateChangeEvent", Statics), typeof(Connectivity).GetField("OnNetworkStateChange", Statics) })
-                f.SetValue(null, null);
+            // Statics outlive Engine.Reset: the destroyed flag, old handlers.
+            foreach (var t in new[] { typeof(ConnectivityBase), typeof(NetworkStateReceiver), typeof(Connectivity) })
+                foreach (var f in t.GetFields(BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    f.SetValue(null, null);
             Connectivity.OnNetworkStateChange += got.Add;
         }
-
-        const BindingFlags Statics = BindingFlags.Static | BindingFlags.NonPublic;
 
         static void Network(string state) { Environment.SetEnvironmentVariable("DEVICE_NETWORK", state); }
 
         // The plug-in watches on a timer thread; its messages arrive in a later frame.
         void WaitFor(int count)
         {
-            for (int i = 0; i < 150 && got.Count < count; i++)
-            {
+            for (int i = 0; i < 150 && got.Count < count; i++, Engine.Frame())
                 Thread.Sleep(10);
-                Engine.Frame();
-            }
         }
 
         [Fact]
-        public void InstanceMakesOneConnectivityAndReceiverAnsweringFromTheDevice()
+        public void InstanceMakesOneOfEachAndAnswersFromTheDevice()
         {
             Network("offline");
             var c = Connectivity.Instance;
@@ -51,11 +45,7 @@ namespace Tests
             Assert.Single(Object.FindObjectsOfType<Connectivity>());
             Assert.Single(Object.FindObjectsOfType<NetworkStateReceiver>());
             Assert.False(c.IsInternetConnected());
-            foreach (var state in new[] { "online", "wifi", "mobile" })
-            {
-                Network(state);
-                Assert.True(c.IsInternetConnected());
-            }
+            Assert.All(new[] { "online", "wifi", "mobile" }, s => { Network(s); Assert.True(c.IsInternetConnected()); });
 
             // A Connectivity made elsewhere is never taken as the instance.
             Engine.Reset();
@@ -64,7 +54,7 @@ namespace Tests
         }
 
         [Fact]
-        public void NetworkChangesReachOnNetworkStateChange()
+        public void ChangesReachOnNetworkStateChange()
         {
             var seen = new List<bool>();
             ConnectivityBase.onNetworkStateChangeEvent += seen.Add;
@@ -95,7 +85,7 @@ namespace Tests
         }
 
         [Fact]
-        public void AfterADestroyANewConnectivitySkipsItsSetup()
+        public void AfterADestroyNewOnesSkipSetup()
         {
             var first = new GameObject("First").AddComponent<ConnectivityExample>();
             Object.Destroy(first.gameObject);
@@ -117,27 +107,22 @@ namespace Tests
         }
 
         [Fact]
-        public void AndroidPluginsAnswerFromTheDevice()
+        public void AndroidCallsReachTheDevice()
         {
             Environment.SetEnvironmentVariable("DEVICE_VERSION_CODE", "42");
             Assert.Equal(42, VersionChecker.GetBundleVersionCode());
 
-            var culture = CultureInfo.CurrentCulture;
-            var log = new StringWriter();
             var stdout = Console.Out;
-            try
-            {
-                CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
-                Assert.Equal("fr-FR", typeof(Connectivity).Assembly.GetType("MIVEFEN.Ads.Internal.LocaleGetter").GetMethod("GetLocale").Invoke(null, null));
-                Console.SetOut(log);
-                SharePlugin.Share("me@example.com", "Hi", "Text", "/tmp/a.png", true);
-            }
-            finally
-            {
-                CultureInfo.CurrentCulture = culture;
-                Console.SetOut(stdout);
-            }
-            Assert.Contains("to me@example.com, subject \"Hi\", message \"Text\", file /tmp/a.png, email apps only True", log.ToString());
+            var log = new System.IO.StringWriter();
+            Console.SetOut(log);
+            SharePlugin.Share("a@b.c", "Hi", "Text", "f.png", true);
+            Console.SetOut(stdout);
+            Assert.Contains("to a@b.c, subject \"Hi\", message \"Text\", file f.png, email apps only True", log.ToString());
+
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
+            try { Assert.Equal("fr-FR", typeof(Connectivity).Assembly.GetType("MIVEFEN.Ads.Internal.LocaleGetter").GetMethod("GetLocale").Invoke(null, null)); }
+            finally { CultureInfo.CurrentCulture = culture; }
         }
     }
 }

@@ -16,6 +16,7 @@ namespace Firebase.RemoteConfig {
 
         public static ConfigSettings Settings { get; set; }
 
+        // Defaults stay: the game sets them once per process (FirebaseHelper's flag outlives a Reset).
         [System.Runtime.CompilerServices.ModuleInitializer]
         internal static void Hook() {
             Engine.Resetting += () => { defaults = new(); active = new(); fetched = null; lastFetch = null; };

@@ -35,6 +35,8 @@ namespace UnityEngine {
         public Component AddComponent(Type type) {
             var c = (Component)Activator.CreateInstance(type, true);
             c.go = this;
+            // Unity's serializer gives a new component empty arrays, not null ones.
+            foreach (var f in JsonUtility.Fields(type)) if (f.FieldType.IsArray && f.GetValue(c) == null) f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
             comps.Add(c);
             if (c is MonoBehaviour b) {
                 Engine.behaviours.Add(b);
