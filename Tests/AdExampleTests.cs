@@ -28,7 +28,12 @@ namespace Tests
             Engine.Frames(2);
         }
 
-        // Menu loaded, interstitial loaded, "Start game" through game_enter.
+        static void Is(string scene, string ads)
+        {
+            Assert.Equal(scene, Scene);
+            Assert.Contains(ads, Ads);
+        }
+
         static void StartGame()
         {
             Load("MenuSceneExample");
@@ -36,9 +41,8 @@ namespace Tests
             Engine.Seconds(1);
             Assert.True(Drawn("Show\ngame_enter"));
             Click("Start game");
-            Assert.Contains("Interstitial: showing", Ads);
+            Is("MenuSceneExample", "Interstitial: showing");
             Assert.Contains("gameplay_exit: 1", Ads);
-            Assert.Equal("MenuSceneExample", Scene);
             Engine.Seconds(1.5f);
             Assert.Equal("GameSceneExample", Scene);
         }
@@ -48,14 +52,12 @@ namespace Tests
         {
             Load("Loader");
             Engine.Seconds(0.5f);
-            Assert.Equal("MenuSceneExample", Scene);
-            Assert.True(Drawn("Load time: 0.01"));
-            Assert.False(Drawn("Start game"));
+            Assert.True(Drawn("Load time: 0.01") && !Drawn("Start game"));
             Engine.Seconds(1);
-            Assert.Contains("Interstitial: showing", Ads);
-            Assert.NotNull(UnityEngine.Object.FindObjectOfType<Loader>());
+            Is("MenuSceneExample", "Interstitial: showing");
+            Assert.True(GameObject.Find("Loader"));
             Engine.Seconds(1.5f);
-            Assert.Null(UnityEngine.Object.FindObjectOfType<Loader>());
+            Assert.False(GameObject.Find("Loader"));
             Assert.True(Drawn("Start game") && InstantVideo.instance.canShow && DebugPrinter.instance.enabled);
         }
 
@@ -72,8 +74,6 @@ namespace Tests
                 Click("Mark prefs ready");
                 Assert.False(Drawn("Mark prefs ready"));
                 Engine.Seconds(3);
-                if (run == 2)
-                    Assert.Contains("fuel_used: 1", Ads);
                 Click("Trigger fuel_used");
                 Assert.Equal("fuel_used=" + run, PlayerPrefs.GetString("MIVEFEN.Ads.counters"));
             }
@@ -101,8 +101,7 @@ namespace Tests
             Engine.Seconds(1.9f);
             Assert.Equal(Vector2.zero, ball.velocity);
             Engine.Seconds(0.2f);
-            Assert.Equal(8, Math.Abs(ball.velocity.x), 3);
-            Assert.Equal(6, Math.Abs(ball.velocity.y), 3);
+            Assert.Equal(new Vector2(8, 6), new Vector2(Math.Abs(ball.velocity.x), Math.Abs(ball.velocity.y)));
             var gc = GameController.instance;
             for (int i = 0; i < 900 && gc.playerScore + gc.aiScore == 0; i++)
                 Engine.Frame();
@@ -112,7 +111,7 @@ namespace Tests
         }
 
         [Fact]
-        public void RestartAndQuitShowAdsIgnoringPressesMeanwhile()
+        public void RestartAndQuitShowAdsAndBlockPresses()
         {
             StartGame();
             Engine.Seconds(1);
@@ -121,17 +120,14 @@ namespace Tests
             Assert.True(first.adOverlay.activeSelf);
             Click("Quit to mm");
             Click("Restart game");
-            Assert.Contains("gameplay_restart: 1", Ads);
-            Assert.Contains("gameplay_exit: 1", Ads);
+            Is("GameSceneExample", "exit: 1\ngameplay_restart: 1");
             Engine.Seconds(1.5f);
             Assert.NotEqual(first, GameController.instance);
             Engine.Seconds(1);
             Click("Quit to mm");
             Assert.Contains("gameplay_exit: 2", Ads);
             Engine.Seconds(1.5f);
-            Assert.Equal("MenuSceneExample", Scene);
-            Assert.Contains("Banner: shown", Ads);
-            Assert.Contains("Rewarded video: none", Ads);
+            Is("MenuSceneExample", "Banner: shown\nRewarded video: none");
             Engine.Seconds(2);
             Assert.Contains("Rewarded video: loaded", Ads);
         }

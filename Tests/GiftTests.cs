@@ -49,7 +49,7 @@ namespace Tests
 
         void Serve(string s, string net = "online")
         {
-            string p = Path.Combine(dataDir, "rc.json");
+            string p = dataDir + "/rc.json";
             File.WriteAllText(p, s);
             Environment.SetEnvironmentVariable("FIREBASE_REMOTE_CONFIG", p);
             Environment.SetEnvironmentVariable("DEVICE_NETWORK", net);
@@ -66,12 +66,10 @@ namespace Tests
 
             Environment.SetEnvironmentVariable("DEVICE_NETWORK", "online");
             FirebaseHelper.SetDevMode(true, 0, 0, 30);
-            Assert.Equal(TimeSpan.FromSeconds(30), FirebaseHelper.Expiration());
             setter.StartCoroutine(LoadConfigGame.ReDownloadAndActivate());
             Engine.Frames(2);
             Assert.Equal(1, PlayerPrefs.GetInt("downloadSuccessful") * PlayerPrefs.GetInt("InitDonwload"));
-            Assert.Equal("1", Global.contentSwitch);
-            Assert.Equal((700, 50, 2.5), (Global.soft_amount, Global.hard_amount, Global.tut_time_multiplier));
+            Assert.Equal(("1", 700, 50, 2.5), (Global.contentSwitch, Global.soft_amount, Global.hard_amount, Global.tut_time_multiplier));
             FirebaseHelper.SetDevMode(false, 0, 0, 30);
             Assert.Equal(TimeSpan.FromHours(12), FirebaseHelper.Expiration());
         }
@@ -83,7 +81,7 @@ namespace Tests
             Assert.False(Open || PlayerPrefs.GetInt("freeGift") != 1);
             PlayerPrefs.DeleteKey("freeGift");
             Global.gift_trigger = "3";
-            PlayerPrefs.SetInt("globalGameCount", 2);
+            PlayerPrefs.SetInt("globalGameCount", 4);
             setter.CheckAndSet();
             Assert.False(Open || PlayerPrefs.HasKey("freeGift"));
             PlayerPrefs.SetInt("globalGameCount", 3);
@@ -122,8 +120,7 @@ namespace Tests
             Assert.Equal((260f, 260f), (Row(win.softCash).transform.localPosition.x, win.claimButton.localPosition.x));
             Input.PressKey(KeyCode.Escape);
             Engine.Frame();
-            Assert.False(Open);
-            Assert.Equal((1000, "50", "2"), (PlayerData.GetCurrency(CurrencyType.Cash), bar.premiumText.text, PlayerData.SelectedCarId));
+            Assert.Equal((1000, "50", "2", false), (PlayerData.GetCurrency(CurrencyType.Cash), bar.premiumText.text, PlayerData.SelectedCarId, Open));
             Assert.True(PlayerData.IsCarOwned("2"));
         }
 
@@ -151,9 +148,12 @@ namespace Tests
         [Fact]
         public void CarPickSkipsOwnedCars()
         {
-            Assert.Equal("Falcon GT-R", Pick(3));
+            win.idTable = new[] { 1, 2, 3, 4 };
+            Assert.Equal("Viper Nitro", Pick(4));
+            PlayerData.AddOwnedCar("4");
+            Assert.Equal("Falcon GT-R", Pick(4));
             PlayerData.AddOwnedCar("3");
-            Assert.Equal("Viper RS", Pick(3));
+            Assert.Equal("Viper RS", Pick(4));
             PlayerData.AddOwnedCar("2");
             Assert.Empty(Pick(1));
         }

@@ -18,14 +18,13 @@ namespace Tests
 
         public RaterTests() { Console.SetOut(log); RaterConfig.Current = null; }
 
-        public override void Dispose() { Console.SetOut(stdout); web?.Dispose(); base.Dispose(); }
+        public override void Dispose() { Console.SetOut(stdout); web.Dispose(); base.Dispose(); }
 
         // The config CDN on loopback, or (serve false) a port where nothing listens.
         void Web(bool serve)
         {
-            string dir = dataDir + "/web/balance/and/config";
-            Directory.CreateDirectory(dir);
-            File.WriteAllText(dir + "/AppRaterJson_1.0v7.txt", "{\"minSessions\":2,\"minGames\":1,\"postponeSessions\":2,\"rateRewardHard\":7,\"rateRewardSoft\":70,\"feedbackMail\":\"a@b.org\",\"windowVariant\":1}");
+            Directory.CreateDirectory(dataDir + "/web/balance/and/config");
+            File.WriteAllText(dataDir + "/web/balance/and/config/AppRaterJson_1.0v7.txt", "{\"minSessions\":2,\"minGames\":1,\"postponeSessions\":2,\"rateRewardHard\":7,\"rateRewardSoft\":70,\"feedbackMail\":\"a@b.org\",\"windowVariant\":1}");
             web = new LoopbackWebServer(dataDir + "/web");
             web.Start();
             Environment.SetEnvironmentVariable("UNITY_WEB_HOST", serve ? web.Url : "http://127.0.0.1:1");
@@ -33,11 +32,10 @@ namespace Tests
 
         int Count(string s) { return log.ToString().Split(s).Length - 1; }
 
-        static NewRaterController Window(Transform menu)
+        static NewRaterController Window()
         {
             var go = new GameObject("Rater");
             go.SetActive(false);
-            go.transform.SetParent(menu);
             var w = go.AddComponent<NewRaterController>();
             GameObject P() { var p = new GameObject(); p.transform.SetParent(go.transform); p.SetActive(false); return p; }
             w.MainWindow = P(); w.FeedWindow = P(); w.ClaimWindow = P();
@@ -56,8 +54,8 @@ namespace Tests
             if (withMenu)
             {
                 var menu = new GameObject("Menu").AddComponent<MenuControl>();
-                menu.raterWindow = w0 = Window(menu.transform);
-                menu.rater2Window = w1 = Window(menu.transform);
+                menu.raterWindow = w0 = Window();
+                menu.rater2Window = w1 = Window();
             }
             RaterConfig before = RaterConfig.Current;
             int fails = Count("fetch failed");
@@ -72,7 +70,7 @@ namespace Tests
         static void State(NewRaterController w, string panels, int cash, int premium)
         {
             string B(GameObject g) => g.activeSelf ? "1" : "0";
-            Assert.Equal(panels, B(w.MainWindow) + B(w.FeedWindow) + B(w.ClaimWindow));
+            Assert.Equal(panels, B(w.gameObject) + B(w.MainWindow) + B(w.FeedWindow) + B(w.ClaimWindow));
             Assert.Equal(new[] { cash, premium }, new[] { PlayerData.GetCurrency(CurrencyType.Cash), PlayerData.GetCurrency(CurrencyType.Premium) });
         }
 
@@ -88,7 +86,7 @@ namespace Tests
             Assert.Equal(0, Count("Exception"));
             Assert.Equal(1, Run(2, 1));
             Assert.Equal("70 7 70 7", string.Join(" ", w1.giftSoftTextMain.text, w1.giftHardTextMain.text, w1.giftSoftTextClaim.text, w1.giftHardTextClaim.text));
-            State(w1, "100", 0, 0);
+            State(w1, "1100", 0, 0);
         }
 
         [Fact]
@@ -100,10 +98,9 @@ namespace Tests
             w0.MainStars();
             Assert.Equal(1, Count("Analytics: rater_5star"));
             Assert.Equal(1, Count("OpenURL: https://play.google.com/store/apps/details?id=com.example.dragracing"));
-            State(w0, "001", 500, 10);
+            State(w0, "1001", 500, 10);
             w0.Claim();
-            Assert.False(w0.gameObject.activeSelf);
-            State(w0, "000", 500, 10);
+            State(w0, "0000", 500, 10);
             Assert.Equal(0, Count("rater_skip"));
             Assert.Equal(-1, Run(40, 40));
         }
@@ -114,15 +111,15 @@ namespace Tests
             Web(true);
             Assert.Equal(1, Run(2, 1));
             w1.MainSend();
-            State(w1, "010", 0, 0);
+            State(w1, "1010", 0, 0);
             w1.feedbackText.text = "Too slow";
             w1.FeedSend();
             Assert.Equal(1, Count("Analytics: rater_feedback"));
             Assert.Equal(1, Count("Share intent: to a@b.org, subject \"Xtreme_racing2_feedback\", message \"Too slow\""));
-            State(w1, "001", 70, 7);
+            State(w1, "1001", 70, 7);
             Input.PressKey(KeyCode.Escape);
             Engine.Frame();
-            Assert.False(w1.gameObject.activeSelf);
+            State(w1, "0000", 70, 7);
             Assert.Equal(0, Count("rater_skip"));
             Assert.Equal(-1, Run(3, 1));
             Assert.Equal(1, Run(4, 1));
@@ -134,8 +131,7 @@ namespace Tests
             Web(false);
             Assert.Equal(0, Run(3, 5));
             for (int i = 0; i < 2; i++) { Input.PressKey(KeyCode.Escape); Engine.Frame(); }
-            Assert.False(w0.gameObject.activeSelf);
-            State(w0, "000", 0, 0);
+            State(w0, "0000", 0, 0);
             Assert.Equal(1, Count("Analytics: rater_skip"));
             Assert.Equal(0, Run(3, 5));
             w0.Claim();

@@ -19,7 +19,7 @@ namespace Firebase.RemoteConfig {
         // Defaults stay: the game sets them once per process (FirebaseHelper's flag outlives a Reset).
         [System.Runtime.CompilerServices.ModuleInitializer]
         internal static void Hook() {
-            Engine.Resetting += () => { defaults = new(); active = new(); fetched = null; lastFetch = null; };
+            Engine.Resetting += () => { active = new(); fetched = null; lastFetch = null; };
         }
 
         public static void SetDefaults(IDictionary<string, object> defaults) {
