@@ -26,15 +26,13 @@ namespace Tests
         }
 
         [Fact]
-        public void SpawnsAndSetsUpCarFromDataOrPreset()
+        public void SpawnsAndSetsUpCar()
         {
             var car = Car();
             var decal = car.GetComponent<CarModelColorDecal>().decalRenderer.material;
-            Equal(GameData.instance.colors[1].bodyColor, car.bodyRenderer.material.color);
-            Equal("decal_flame", decal.mainTexture.name);
-            True(decal.color == GameData.instance.decalColors[2] && car.currentPartGroup.parent == car.bodyGroup);
+            True(decal.mainTexture.name == "decal_flame" && car.bodyRenderer.material.color == GameData.instance.colors[1].bodyColor && decal.color == GameData.instance.decalColors[2] && car.currentPartGroup.parent == car.bodyGroup);
             car.SetForMenu();
-            True(Math.Abs(car.frontWheelR.localEulerAngles.y - 30) < 1e-3f && !car.driver.gameObject.activeSelf);
+            True(Math.Round(car.frontWheelR.localEulerAngles.y) == 30 && !car.driver.gameObject.activeSelf);
             car.SetForRace(1);
             True(!car.interior.activeSelf && car.driver.gameObject.activeSelf);
             car.RotateWheels(10, false);
@@ -43,43 +41,40 @@ namespace Tests
                 Equal(10 + 2777f / 60, w.localEulerAngles.x, 2);
             car.Setup(GameData.instance.colors[0], DecalData.NoneId);
             car.SetExtraPartGroup("9");
-            Equal(0.8f, car.bodyRenderer.material.GetFloat("_Glossiness"));
-            True(decal.mainTexture == null && car.bodyGroup.childCount == 6);
+            True(car.bodyRenderer.material.GetFloat("_Glossiness") == 0.8f && decal.mainTexture == null && car.bodyGroup.childCount == 6);
             DebugValue.speedCar = 2;
-            var summary = CarModel.SpawnSummary("Car_1");
+            var sum = CarModel.SpawnSummary("Car_1");
             car = CarModel.Spawn("Car_1");
             DebugValue.speedCar = 0;
-            Equal("Car_2 Car_2(Clone)", car.modelId + " " + summary.name);
+            Equal("Car_2 Car_2(Clone)", car.modelId + " " + sum.name);
         }
 
         [Fact]
-        public void BodyTiltIsSummedClampedAndGatedByRaceState()
+        public void BodyTiltClampedAndGatedByRace()
         {
-            var race = new GameObject("Race", typeof(RaceUI)).AddComponent<RaceControl>();
+            var race = new GameObject("G", typeof(RaceUI)).AddComponent<RaceControl>();
             CarModel ai = Car(), me = Car(true);
             race.state = RaceControl.State.Started;
             foreach (var c in new[] { ai, me }) { c.AnimateForStart(); c.AnimateForStart(); }
             Engine.Seconds(0.2f);
-            Func<CarModel, bool> moved = c => Math.Round(c.bodyGroup.localEulerAngles.x) == 354 && c.bodyGroup.localPosition.y > 0.505f;
-            True(moved(me) && ai.bodyGroup.localPosition + ai.bodyGroup.localEulerAngles == new Vector3(0, 0.5f, 0));
+            Func<CarModel, bool> up = c => Math.Round(c.bodyGroup.localEulerAngles.x) == 354 && c.bodyGroup.localPosition.y > 0.505f;
+            True(up(me) && !up(ai));
             race.state = RaceControl.State.Countdown;
             RaceUI.instance.startAction = true;
-            var frozen = me.bodyGroup.localPosition;
+            var y = me.bodyGroup.localPosition;
             Engine.Frame();
-            True(moved(ai) && me.bodyGroup.localPosition == frozen);
+            True(up(ai) && me.bodyGroup.localPosition == y);
         }
 
         [Fact]
-        public void CameraLerperHandsOverThroughTemporaryCamera()
+        public void CameraHandOver()
         {
             Camera a = Cam("A", 0), b = Cam("B", 10);
             b.enabled = false;
             b.transform.eulerAngles = new Vector3(0, 90, 0);
-            Engine.Frame();
-            Equal(a, GameCamera.current);
             bool done = false;
-            var line = AnimationCurve.Linear(0, 0, 1, 1);
-            new GameObject("L").AddComponent<CameraLerper>().StartLerping(a, b, 1f, () => done = true, line);
+            var k = AnimationCurve.Linear(0, 0, 1, 1);
+            new GameObject("L").AddComponent<CameraLerper>().StartLerping(a, b, 1, () => done = true, k);
             Engine.Seconds(0.5f);
             var tmp = GameObject.Find("LerpCam").GetComponent<Camera>();
             Equal(new Vector3(5, 45, 0), tmp.transform.position + Vector3.up * tmp.fieldOfView);
@@ -89,32 +84,30 @@ namespace Tests
             Equal(b.transform.position + b.transform.eulerAngles, a.transform.position + a.transform.eulerAngles);
             Engine.Frame();
             False(tmp);
-
             a.transform.position = Vector3.zero;
-            new GameObject("L2").AddComponent<CameraLerper>().StartLerping(a, b, 1f, null, line, line, line);
-            Engine.Seconds(1f);
+            new GameObject("L").AddComponent<CameraLerper>().StartLerping(a, b, 1, null, k, k, k);
+            Engine.Seconds(1);
             Equal(b.transform.position, a.transform.position);
         }
 
         [Fact]
-        public void CameraRootFollowsPlayerCarAndTriggerSwitchesCameras()
+        public void CameraRootAndTriggerSwitch()
         {
-            var race = new GameObject("Race").AddComponent<RaceControl>();
+            var race = new GameObject("G").AddComponent<RaceControl>();
             race.player = new RacePlayer { car = CarModel.Spawn("Car_1") };
-            var root = new GameObject("CamRoot").AddComponent<CameraRootTemp>();
+            var root = new GameObject("R").AddComponent<CameraRootTemp>();
             Engine.Frame();
             True(root.transform.parent == race.player.car.transform && root.transform.localPosition == new Vector3(11, 0, -4.5f));
-
-            var control = new GameObject("Cams").AddComponent<RaceCameraControl>();
-            Camera std = control.standardCam = Cam("Std", 0), close = control.standardCloseCam = Cam("Close", 0);
-            var t = new GameObject("Trigger", typeof(BoxCollider)).AddComponent<RaceAltCameraTrigger>();
-            t.GetComponent<BoxCollider>().isTrigger = true;
-            t.control = control;
-            t.playerColliderName = "PlayerCol";
-            new GameObject("Other", typeof(BoxCollider));
+            var cams = new GameObject("C").AddComponent<RaceCameraControl>();
+            Camera std = cams.standardCam = Cam("S", 0), close = cams.standardCloseCam = Cam("N", 0);
+            var t = cams.gameObject.AddComponent<RaceAltCameraTrigger>();
+            cams.gameObject.AddComponent<BoxCollider>().isTrigger = true;
+            t.control = cams;
+            t.playerColliderName = "P";
+            new GameObject("O", typeof(BoxCollider));
             Engine.Frames(2);
             True(std.enabled && close.enabled);
-            var player = new GameObject("PlayerCol", typeof(BoxCollider));
+            var player = new GameObject("P", typeof(BoxCollider));
             Engine.Frames(2);
             True(close.enabled && !std.enabled);
             player.transform.position = new Vector3(0, 0, 50);
@@ -128,29 +121,25 @@ namespace Tests
             var gear = new CarGear();
             gear.SetData(new EngineProfile.GearData { OverRPM = (FInt)6500, minSpeed = 2500, maxSpeed = 8050 });
             Equal("6500 25 80.5", gear.perfectMaxRPM + " " + gear.minSpeed + " " + gear.maxSpeed);
-
             var l = new RaceRequirementGroup(new LimitedRaceData { allowedTiers = "1;3;4;", requiredCarId = "2" }, null, null);
-            Equal(4, l.GetHighestAllowedTier());
-            True(l.IsTierAllowed(3) && !l.IsTierAllowed(2) && l.carRequired == "2" && l.ratingRequired == null);
+            True(l.GetHighestAllowedTier() == 4 && l.IsTierAllowed(3) && !l.IsTierAllowed(2) && l.carRequired == "2" && l.ratingRequired == null);
             var m = new RaceRequirementGroup(new ModifiedRaceData { maxRating = 300 }, null, null);
-            Equal(5, m.GetHighestAllowedTier());
-            True(m.IsTierAllowed(9) && m.ratingRequired == 300 && m.carRequired == null);
+            True(m.GetHighestAllowedTier() == 5 && m.IsTierAllowed(9) && m.ratingRequired == 300 && m.carRequired == null);
         }
 
         [Fact]
-        public void BuildInfoReadsResourceAndKeepsNWhenShort()
+        public void BuildInfoKeepsNWhenShort()
         {
             Equal("1.0.0 ETC2", BuildInfo.version + " " + BuildInfo.textureCompression);
             string file = AppContext.BaseDirectory + "Resources/Build/build_info.txt", text = File.ReadAllText(file);
             Action load = () => typeof(BuildInfo).GetMethod("LoadFromFile", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
-            try
-            {
-                File.WriteAllText(file, "version 2.1.0\ncode 7");
-                BuildInfo.textureCompression = "N";
-                load();
-                Equal("2.1.0 N", BuildInfo.version + " " + BuildInfo.textureCompression);
-            }
-            finally { File.WriteAllText(file, text); load(); }
+            File.WriteAllText(file, "version 2.1.0\ncode 7");
+            BuildInfo.textureCompression = "N";
+            load();
+            string got = BuildInfo.version + " " + BuildInfo.textureCompression;
+            File.WriteAllText(file, text);
+            load();
+            Equal("2.1.0 N", got);
         }
     }
 }

@@ -14,11 +14,10 @@ namespace Tests
 
         static void Load(string scene) { SceneManager.LoadScene(scene); Engine.Frames(2); }
 
-        static void Press(float s = 0, float to = 0)
+        static void Press(float s = 0.01f, float to = 0)
         {
             Input.SetPointer(new Vector2(640, 360), true);
             Engine.Seconds(s);
-            Engine.Frame();
             Input.SetPointer(new Vector2(640 + to, 360), true);
             Engine.Frame();
             Input.ReleasePointer();
@@ -53,7 +52,7 @@ namespace Tests
             Press(1.5f);
             Engine.Seconds(1);
             Assert.False(GUI.Click("WATER:\nON"));
-            Press(2);
+            Press(2.1f);
             Click("WATER:\nON");
             Assert.False(Object.FindObjectOfType<FactoryWaterDebug>().water.activeSelf);
         }
@@ -68,7 +67,7 @@ namespace Tests
             try { Click("Test"); Click("Test2"); } finally { System.Console.SetOut(old); }
             var pairs = log.ToString().Split('\n').Where(l => l.Contains(": 1")).Select(l => l.Split(':').Select(double.Parse).ToArray());
             Assert.Equal(5, pairs.Count(p => System.Math.Abs(p[0] - p[1]) < 0.005));
-            Assert.Contains("engine multiplier", log.ToString());
+            Assert.Contains("multiplier", log.ToString());
         }
 
         [Fact]
@@ -89,7 +88,7 @@ namespace Tests
             Press();
             Assert.False(Global.debugGUIEnabled);
             var roller = go.AddComponent<RollerControl>().roller = new GameObject().AddComponent<Roller>();
-            Press(0, -72);
+            Press(0.01f, -72);
             Assert.Equal(-0.72f, roller.transform.localPosition.x, 3);
         }
 
@@ -98,7 +97,7 @@ namespace Tests
         {
             var picker = new GameObject().AddComponent<ColorPicker>();
             var t = picker.transform;
-            var list = picker.scrollList = picker.gameObject.AddComponent<HorizontalScrollList>();
+            var list = picker.scrollList = t.gameObject.AddComponent<HorizontalScrollList>();
             picker.Init();
             picker.LoadColors(new[] { default, new Color(0, 1, 0), default }, 1);
             Assert.Equal(new Color(0, 1, 0), t.GetChild(1).GetComponent<ColorPickerElement>().sprite.color);

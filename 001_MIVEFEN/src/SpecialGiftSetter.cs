@@ -29,7 +29,7 @@ public class SpecialGiftSetter : MonoBehaviour
         }
         // Runs on both show and hide, so even the "0" trigger path marks the gift as used and it
         // is never offered later.
-        ;
+        PlayerPrefs.SetInt("freeGift", 1);
     }
 
     public void CheckAndSet()
