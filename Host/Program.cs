@@ -19,7 +19,7 @@ namespace Host
             CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
             Scenes.RegisterAll();
             SceneManager.LoadScene(args.Length > 0 ? args[0] : "Loader");
-            Engine.Frame();
+            Engine.Frames(2);
             string line;
             while (!Engine.QuitRequested && (line = Console.ReadLine()) != null)
             {

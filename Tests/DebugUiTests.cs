@@ -157,6 +157,9 @@ namespace Tests
                 a.SetLength(len);
                 Assert.Equal((x, 1 + x), (a.mainBlock.localScale.x, a.arrowBlock.localPosition.x));
             }
+            (sp.items, sp.minX) = (sp.items.Take(1).ToArray(), 1);
+            sp.Refresh();
+            Assert.Equal(1, sp.items[0].localPosition.x);
         }
     }
 }

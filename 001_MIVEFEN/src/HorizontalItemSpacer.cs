@@ -9,11 +9,11 @@ public class HorizontalItemSpacer : MonoBehaviour
     public void Refresh()
     {
         // The first item sits at minX and the last at maxX. With minX 0, maxX 6 and 4 items, the
-        // positions are 0, 2, 4 and 6.
+        // positions are 0, 2, 4 and 6; a single item sits at minX.
         float spaceLength = maxX - minX;
         for (int i = 0; i < items.Length; i++)
         {
-            items[i].SetLocalPositionX(minX + (float)spaceLength / (float)(items.Length - 1) * i);
+            items[i].SetLocalPositionX(items.Length > 1 ? minX + (float)spaceLength / (float)(items.Length - 1) * i : minX);
         }
     }
 }
