@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class ScrollListItem : MonoBehaviour
 {
-    public RollerButton[] scrollListButtons;
+    public RollerButtonComponent[] scrollListButtons;
     public void InitButtons(Roller roller)
     {
         for (int i = 0; i < scrollListButtons.Length; i++)
