@@ -88,9 +88,9 @@ namespace Host
 
         static void Show(string name)
         {
-            GameObject go = GameObject.Find(name);
-            foreach (var t in Object.FindObjectsOfType<Transform>())
-                go = go ? go : Search(t.root, name);
+            // Inactive objects too, under an active root.
+            GameObject go = GameObject.Find(name) ?? Object.FindObjectsOfType<Transform>().Select(t => t.root).Distinct()
+                .SelectMany(r => r.GetComponentsInChildren<Transform>(true)).FirstOrDefault(t => t.name == name)?.gameObject;
             if (!go)
             {
                 Console.WriteLine("no object '" + name + "'");
@@ -110,20 +110,6 @@ namespace Host
                     values = values.Prepend("(disabled)");
                 Console.WriteLine("  " + t.Name + ": " + string.Join(", ", values));
             }
-        }
-
-        // Finds inactive objects too, under an active root.
-        static GameObject Search(Transform t, string name)
-        {
-            if (t.name == name)
-                return t.gameObject;
-            foreach (Transform child in t)
-            {
-                var found = Search(child, name);
-                if (found)
-                    return found;
-            }
-            return null;
         }
 
         static bool Simple(Type t)

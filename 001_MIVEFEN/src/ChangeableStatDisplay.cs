@@ -7,13 +7,9 @@ using UnityEngine;
 public class ChangeableStatDisplay : MonoBehaviour
 {
     public TextMesh text;
-    public float value;
-    public float change;
 
     public void Set(float value, float change)
     {
-        this.value = value;
-        this.change = change;
         if (!text)
             text = GetComponentInChildren<TextMesh>();
         string shown = value.ToString("0.##", CultureInfo.InvariantCulture);

@@ -82,19 +82,14 @@ public class FractalNoise
 
         int a = perm[xi] + yi;
         int b = perm[xi + 1] + yi;
-        float bottom = Lerp(Grad(perm[a], x, y), Grad(perm[b], x - 1f, y), u);
-        float top = Lerp(Grad(perm[a + 1], x, y - 1f), Grad(perm[b + 1], x - 1f, y - 1f), u);
-        return Lerp(bottom, top, v);
+        float bottom = Helper.ULerp(Grad(perm[a], x, y), Grad(perm[b], x - 1f, y), u);
+        float top = Helper.ULerp(Grad(perm[a + 1], x, y - 1f), Grad(perm[b + 1], x - 1f, y - 1f), u);
+        return Helper.ULerp(bottom, top, v);
     }
 
     private static float Fade(float t)
     {
         return t * t * t * (t * (t * 6f - 15f) + 10f);
-    }
-
-    private static float Lerp(float a, float b, float t)
-    {
-        return a + (b - a) * t;
     }
 
     // Dot product with one of eight gradients (four axes, four diagonals).

@@ -7,12 +7,10 @@ public class GameSimulator {
     private const double Drag = 0.0008;         // per metre
     private const double Step = 0.001;          // seconds
 
-    private CarParams carParams;
     private double distance;
     private double reactionTime;
 
     public void Setup(CarParams carParams, RaceDistance distance, int seed) {
-        this.carParams = carParams;
         this.distance = distance == RaceDistance.Half ? 804.672 : 402.336;
         // A negative seed means a perfect launch; otherwise the seed fixes the reaction time.
         reactionTime = seed < 0 ? 0 : new System.Random(seed).Next(100, 300) / 1000.0;

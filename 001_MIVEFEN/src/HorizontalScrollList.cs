@@ -49,7 +49,7 @@ public class HorizontalScrollList : MonoBehaviour
 
     public void MoveBoundsBack()
     {
-        SetX(Mathf.Clamp(transform.localPosition.x, endX, originX));
+        transform.SetLocalPositionX(Mathf.Clamp(transform.localPosition.x, endX, originX));
     }
 
     public void FocusElement(int index)
@@ -61,7 +61,7 @@ public class HorizontalScrollList : MonoBehaviour
     {
         focusedIndex = currentIndex = ClampIndex(index);
         if (!animate)
-            SetX(OffsetFor(focusedIndex));
+            transform.SetLocalPositionX(OffsetFor(focusedIndex));
     }
 
     void Update()
@@ -69,7 +69,7 @@ public class HorizontalScrollList : MonoBehaviour
         float target = OffsetFor(focusedIndex);
         float x = transform.localPosition.x;
         x = Mathf.Abs(target - x) < 0.001f ? target : Mathf.Lerp(x, target, Mathf.Clamp01(speed * Time.deltaTime));
-        SetX(x);
+        transform.SetLocalPositionX(x);
         if (elements.Count > 0 && spacing != 0f)
             currentIndex = ClampIndex(Mathf.RoundToInt((originX - x) / spacing));
     }
@@ -82,12 +82,5 @@ public class HorizontalScrollList : MonoBehaviour
     private int ClampIndex(int index)
     {
         return Mathf.Clamp(index, 0, Mathf.Max(elements.Count - 1, 0));
-    }
-
-    private void SetX(float x)
-    {
-        Vector3 p = transform.localPosition;
-        p.x = x;
-        transform.localPosition = p;
     }
 }

@@ -14,7 +14,7 @@ namespace MIVEFEN.Ads {
 
         Action<string, string> save;
         Func<string, string> load;
-        bool initCalled, initFinished, customPrefs, prefsReady, loaded, sceneLoaded, banner, rewarded;
+        bool initCalled, initFinished, customPrefs, prefsReady, sceneLoaded, banner, rewarded;
         string interstitial = "none";
         float due;
         readonly Dictionary<string, int> counters = new Dictionary<string, int>();
@@ -36,11 +36,8 @@ namespace MIVEFEN.Ads {
 
         public static bool IsInterstitialReady() => instance && instance.interstitial == "loaded";
 
-        // DEVICE_NETWORK=offline means no connection; unset asks the machine.
-        public static bool IsConnected() {
-            string net = Environment.GetEnvironmentVariable("DEVICE_NETWORK");
-            return string.IsNullOrEmpty(net) ? System.Net.NetworkInformation.NetworkInterface.GetIsNetworkAvailable() : net != "offline";
-        }
+        // As the connectivity plug-in sees it (DEVICE_NETWORK, else the machine's interfaces).
+        public static bool IsConnected() => AndroidPlugins.ConnectivityPlugin.isConnected();
 
         public void SetCustomPrefsMethods(Action<string, string> saveMethod, Func<string, string> loadMethod) {
             save = saveMethod;
@@ -73,7 +70,6 @@ namespace MIVEFEN.Ads {
                 int eq = pair.LastIndexOf('=');
                 if (eq > 0 && int.TryParse(pair.Substring(eq + 1), out int n)) Add(pair.Substring(0, eq), n);
             }
-            loaded = true;
             Load();
         }
 
@@ -100,7 +96,7 @@ namespace MIVEFEN.Ads {
 
         public void IncrementCountersForTrigger(string triggerName, int amount) {
             Log("counter " + triggerName + " = " + Add(triggerName, amount));
-            if (!loaded) return;
+            if (interstitial == "none") return; // counters not read yet
             string text = string.Join(";", counters.Select(kv => kv.Key + "=" + kv.Value));
             if (customPrefs) save(Key, text);
             else { PlayerPrefs.SetString(Key, text); PlayerPrefs.Save(); }

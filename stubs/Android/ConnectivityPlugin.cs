@@ -35,7 +35,6 @@ namespace AndroidPlugins {
                 if (watching) return;
                 watching = true;
                 last = null;
-                NetworkChange.NetworkAddressChanged += OnAddressChanged;
                 timer = new Timer(_ => Check(), null, 0, 500);
             }
         }
@@ -44,13 +43,10 @@ namespace AndroidPlugins {
             lock (gate) {
                 if (!watching) return;
                 watching = false;
-                NetworkChange.NetworkAddressChanged -= OnAddressChanged;
                 timer.Dispose();
                 timer = null;
             }
         }
-
-        static void OnAddressChanged(object sender, EventArgs e) { Check(); }
 
         // Without the wifi-state flag of init only connects and disconnects are reported, not wifi/mobile switches.
         static void Check() {

@@ -1,4 +1,4 @@
 // Stand-in for DG.Tweening.RotateMode: how DOLocalRotate turns.
 namespace DG.Tweening {
-    public enum RotateMode { Fast, FastBeyond360, LocalAxisAdd }
+    public enum RotateMode { FastBeyond360, LocalAxisAdd }
 }

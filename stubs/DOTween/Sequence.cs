@@ -13,11 +13,7 @@ namespace DG.Tweening {
             foreach (var t in items) {
                 double local = p - t.at;
                 if (local < 0 && !t.started) continue;
-                local = Math.Max(0, Math.Min(local, t.Full));
-                t.GotoTotal(local);
-                bool end = local >= t.Full;
-                if (end && !t.atEnd && t.onComplete != null) t.onComplete();
-                t.atEnd = end;
+                t.GotoTotal(Math.Max(0, Math.Min(local, t.Full)));
             }
         }
     }

@@ -4,16 +4,15 @@ using UnityEngine;
 
 namespace DG.Tweening {
     public static class ShortcutExtensions {
-        // Fast takes the shortest way per axis, FastBeyond360 turns the full amount, LocalAxisAdd turns
-        // by endValue about the local axes (always relative).
-        public static Tweener DOLocalRotate(this Transform target, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast) {
+        // FastBeyond360 turns the full amount, LocalAxisAdd turns by endValue about the local axes (always relative).
+        public static Tweener DOLocalRotate(this Transform target, Vector3 endValue, float duration, RotateMode mode) {
             bool add = mode == RotateMode.LocalAxisAdd;
             Quaternion q0 = Quaternion.identity;
             return DOTween.Make(duration, target, () => {
                 q0 = target.localRotation;
                 return add ? Vector3.zero : target.localEulerAngles;
             }, v => target.localRotation = add ? q0 * Quaternion.Euler(v) : Quaternion.Euler(v), endValue,
-                (a, b, e) => a + (mode == RotateMode.Fast ? Shortest(b - a) : b - a) * e, (a, b) => a + b);
+                (a, b, e) => a + (b - a) * e, (a, b) => a + b);
         }
 
         public static Tweener DOColor(this Material target, Color endValue, float duration) {
@@ -26,13 +25,6 @@ namespace DG.Tweening {
 
         static Tweener Colour(Material target, Func<Color> get, Action<Color> set, Color end, float duration) {
             return DOTween.Make(duration, target, get, set, end, (a, b, e) => a + (b - a) * e, (a, b) => a + b);
-        }
-
-        static Vector3 Shortest(Vector3 d) { return new Vector3(Wrap(d.x), Wrap(d.y), Wrap(d.z)); }
-
-        static float Wrap(float a) {
-            a %= 360f;
-            return a > 180f ? a - 360f : a < -180f ? a + 360f : a;
         }
     }
 }

@@ -7,7 +7,7 @@ namespace DG.Tweening {
         internal float duration, delay, at;
         internal double elapsed;
         internal int loops = 1;
-        internal bool relative, started, killed, sequenced, atEnd;
+        internal bool relative, started, killed, sequenced;
         internal Ease ease = Ease.OutQuad;
         internal AnimationCurve curve;
         internal UpdateType updateType;
@@ -34,10 +34,6 @@ namespace DG.Tweening {
             elapsed += dt;
             if (elapsed < Full) { GotoTotal(elapsed); return; }
             GotoTotal(Full);
-            Finish();
-        }
-
-        internal void Finish() {
             killed = true;
             onComplete?.Invoke();
         }

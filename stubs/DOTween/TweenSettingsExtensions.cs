@@ -12,14 +12,13 @@ namespace DG.Tweening {
         public static T SetRelative<T>(this T t) where T : Tween { t.relative = true; return t; }
         public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween { t.onComplete = action; return t; }
 
-        // The tween's delay becomes sequence time; an infinite loop plays once.
+        // The tween's delay becomes sequence time.
         public static Sequence Append(this Sequence s, Tween t) {
             t.sequenced = true;
             t.at = s.duration + t.delay;
             t.delay = 0;
-            t.loops = Math.Max(1, t.loops);
             s.items.Add(t);
-            s.duration = Math.Max(s.duration, t.at + t.Full);
+            s.duration = t.at + t.Full;
             return s;
         }
     }

@@ -1,9 +1,7 @@
 // Stand-in for UnityEngine.Animation: legacy animation player recording what plays.
 namespace UnityEngine {
     public class Animation : Behaviour {
-        public AnimationClip clip;
         public bool isPlaying { get; private set; }
         public bool Play() => isPlaying = true;
-        public void Stop() => isPlaying = false;
     }
 }

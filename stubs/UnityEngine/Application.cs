@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Application: data folders from GAME_DATA_DIR, platform, Quit and OpenURL.
+// Stand-in for UnityEngine.Application: data folders from GAME_DATA_DIR, Quit and OpenURL.
 using System;
 using System.IO;
 
@@ -6,9 +6,7 @@ namespace UnityEngine {
     public static class Application {
         public static string dataPath => Dir("Assets");
         public static string persistentDataPath => Dir("persistent");
-        public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
-        public static bool isEditor => false;
-        public static void Quit() => Engine.Quit();
+        public static void Quit() => Engine.QuitRequested = true;
         public static void OpenURL(string url) => Debug.Log("OpenURL: " + url);
 
         static string Dir(string sub) {

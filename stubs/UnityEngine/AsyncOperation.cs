@@ -2,7 +2,6 @@
 namespace UnityEngine {
     public class AsyncOperation : YieldInstruction {
         public bool isDone { get; private set; }
-        public virtual float progress => isDone ? 1f : 0f;
         internal void Finish() => isDone = true;
     }
 }

@@ -1,6 +1,4 @@
-// Stand-in for UnityEngine.AudioClip: a named sound asset with a length.
+// Stand-in for UnityEngine.AudioClip: a named sound asset.
 namespace UnityEngine {
-    public class AudioClip : Object {
-        public float length { get; set; }
-    }
+    public class AudioClip : Object {}
 }

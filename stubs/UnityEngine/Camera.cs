@@ -8,26 +8,23 @@ namespace UnityEngine {
         public float fieldOfView = 60;
         public bool orthographic;
         public float orthographicSize = 5;
-        public float depth;
 
         public static Camera main { get { return Live().FirstOrDefault(c => c.CompareTag("MainCamera")); } }
 
         [System.Runtime.CompilerServices.ModuleInitializer]
         internal static void Init() {
             Engine.Render += () => {
-                foreach (Camera c in Live().OrderBy(c => c.depth).ToList())
+                foreach (Camera c in Live().ToList())
                     if (c.isActiveAndEnabled) Engine.SendMessageToObject(c.gameObject, "OnPreRender");
             };
         }
 
-        static IEnumerable<Camera> Live() { return FindObjectsOfType<Camera>().Where(c => c && c.isActiveAndEnabled); }
+        static IEnumerable<Camera> Live() { return FindObjectsOfType<Camera>().Where(c => c.enabled); }
 
         public void CopyFrom(Camera other) {
             fieldOfView = other.fieldOfView;
             orthographic = other.orthographic;
             orthographicSize = other.orthographicSize;
-            depth = other.depth;
-            gameObject.layer = other.gameObject.layer;
             transform.position = other.transform.position;
             transform.rotation = other.transform.rotation;
         }

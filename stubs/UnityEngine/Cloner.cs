@@ -11,16 +11,10 @@ namespace UnityEngine {
 
         // Built as an inactive template so that no Awake runs before the whole copy exists.
         internal static GameObject Tree(GameObject s, Dictionary<object, object> map) {
-            var g = new GameObject(s.nm, true) { tag = s.tag, layer = s.layer, self = s.self };
+            var g = new GameObject(s.nm, true) { tag = s.tag, self = s.self };
             map[s] = g;
             map[s.tf] = g.tf;
-            foreach (var c in s.comps) if (!(c is Transform)) {
-                var n = (Component)Activator.CreateInstance(c.GetType(), true);
-                map[c] = n;
-                n.go = g;
-                g.comps.Add(n);
-                if (n is MonoBehaviour b) Engine.behaviours.Add(b);
-            }
+            foreach (var c in s.comps) if (!(c is Transform)) map[c] = g.AddComponent(c.GetType());
             foreach (var ch in s.tf.children) {
                 var k = Tree(ch.go, map);
                 k.tf.SetParent(g.tf, false);

@@ -6,7 +6,6 @@ using System.Linq;
 namespace UnityEngine {
     public abstract class Collider : Component {
         public bool isTrigger;
-        public bool enabled = true;
         public abstract Bounds bounds { get; }
 
         static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
@@ -17,15 +16,13 @@ namespace UnityEngine {
             Engine.Resetting += () => touching.Clear();
         }
 
-        static List<Collider> Live() { return FindObjectsOfType<Collider>().Where(c => c && c.enabled && c.gameObject.activeInHierarchy).ToList(); }
-
         static bool Overlap(Bounds a, Bounds b) {
             Vector3 d = a.center - b.center, e = a.extents + b.extents;
             return Math.Abs(d.x) <= e.x && Math.Abs(d.y) <= e.y && Math.Abs(d.z) <= e.z;
         }
 
         static void Step() {
-            List<Collider> all = Live();
+            Collider[] all = FindObjectsOfType<Collider>();
             var now = new HashSet<(Collider, Collider)>();
             var sends = new List<(Collider, Collider, string)>();
             foreach (Collider a in all.Where(c => c.isTrigger))
@@ -47,7 +44,7 @@ namespace UnityEngine {
         internal static Collider Pick(Vector3 o, Vector3 d) {
             Collider best = null;
             float bestT = float.MaxValue;
-            foreach (Collider c in Live()) {
+            foreach (Collider c in FindObjectsOfType<Collider>()) {
                 Vector3 mn = c.bounds.min, mx = c.bounds.max;
                 float t0 = 0, t1 = float.MaxValue;
                 if (Slab(o.x, d.x, mn.x, mx.x, ref t0, ref t1) && Slab(o.y, d.y, mn.y, mx.y, ref t0, ref t1)

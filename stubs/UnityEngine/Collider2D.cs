@@ -1,18 +1,15 @@
-// Stand-in for UnityEngine.Collider2D: 2D collider (trigger flag, material, offset); its world shape is a box
+// Stand-in for UnityEngine.Collider2D: 2D collider with a bounce material; its world shape is a box
 // (Core half size) rounded by a radius (Round), which covers boxes and circles.
 using System;
 
 namespace UnityEngine {
     public abstract class Collider2D : Behaviour {
-        public bool isTrigger;
         public PhysicsMaterial2D sharedMaterial;
-        public Vector2 offset;
 
         public Rigidbody2D attachedRigidbody { get { return GetComponent<Rigidbody2D>(); } }
-        internal Vector2 Center { get { return (Vector2)transform.position + (Vector2)Vector3.Scale(transform.lossyScale, offset); } }
+        internal Vector2 Center { get { return transform.position; } }
         internal virtual Vector2 Core { get { return Vector2.zero; } }
         internal virtual float Round { get { return 0; } }
-        public Bounds bounds { get { return new Bounds(new Vector3(Center.x, Center.y, transform.position.z), (Core + Vector2.one * Round) * 2); } }
 
         public bool OverlapPoint(Vector2 point) { return Beyond(point - Center, Core).magnitude <= Round; }
 

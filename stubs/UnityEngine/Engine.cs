@@ -10,7 +10,7 @@ namespace UnityEngine {
     public static class Engine {
         public static Dictionary<string, Action> Scenes = new Dictionary<string, Action>();
         public static bool QuitRequested;
-        public static event Action QuitCalled, FixedStep, BeforeUpdate, AfterUpdate, AfterLateUpdate, Render, BeforeGUI, AfterGUI, EndOfFrame, Resetting;
+        public static event Action FixedStep, BeforeUpdate, AfterUpdate, AfterLateUpdate, Render, BeforeGUI, AfterGUI, EndOfFrame, Resetting;
 
         internal static List<GameObject> objects = new List<GameObject>();
         internal static List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
@@ -19,7 +19,7 @@ namespace UnityEngine {
         static List<Object> doomed = new List<Object>();
         static List<MonoBehaviour> deferred;
         static ConcurrentQueue<Action> posted = new ConcurrentQueue<Action>();
-        static Dictionary<(Type, string), MethodInfo[]> methods = new Dictionary<(Type, string), MethodInfo[]>();
+        static Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
         static int tick;
         static float fixedAcc = 0.02f - 1f / 60;
         internal static string pendingScene;
@@ -98,8 +98,6 @@ namespace UnityEngine {
         public static bool SendMessage(Component target, string method, params object[] args) => target is MonoBehaviour b && b.isActiveAndEnabled && Call(b, method, args);
         public static void SendMessageToObject(GameObject go, string method, params object[] args) { if (go) foreach (var c in go.comps.ToArray()) SendMessage(c, method, args); }
 
-        internal static void Quit() { QuitRequested = true; Try(QuitCalled); }
-
         static void Try(Action a) {
             if (a != null) foreach (Action d in a.GetInvocationList()) {
                 try { d(); } catch (Exception e) { Debug.LogException(e); }
@@ -109,13 +107,11 @@ namespace UnityEngine {
         static void Each(string message) { foreach (var b in behaviours.ToArray()) if (b.started && b.isActiveAndEnabled) Call(b, message); }
 
         internal static MethodInfo Method(Type type, string name, int argc) {
-            if (!methods.TryGetValue((type, name), out var found)) {
-                var l = new List<MethodInfo>();
-                for (var t = type; t != typeof(MonoBehaviour); t = t.BaseType)
-                    l.AddRange(Array.FindAll(t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly), m => m.Name == name));
-                methods[(type, name)] = found = l.ToArray();
-            }
-            return Array.Find(found, m => m.GetParameters().Length == argc) ?? Array.Find(found, m => m.GetParameters().Length == 0);
+            if (methods.TryGetValue((type, name, argc), out var found)) return found;
+            var l = new List<MethodInfo>();
+            for (var t = type; t != typeof(MonoBehaviour); t = t.BaseType)
+                l.AddRange(Array.FindAll(t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly), m => m.Name == name));
+            return methods[(type, name, argc)] = l.Find(m => m.GetParameters().Length == argc) ?? l.Find(m => m.GetParameters().Length == 0);
         }
 
         // Runs a message (an IEnumerator result as a coroutine); exceptions are logged. Returns whether a method ran.
@@ -203,7 +199,7 @@ namespace UnityEngine {
             SceneManager.Loaded();
         }
 
-        internal static Object Clone(Object o, Transform parent, bool place, Vector3 pos, Quaternion rot) {
+        internal static Object Clone(Object o, Transform parent) {
             if (!o) throw new ArgumentException("The Object you want to instantiate is null.");
             var src = o as GameObject ?? (o as Component)?.go;
             if (src == null) {
@@ -216,10 +212,6 @@ namespace UnityEngine {
             Cloner.Fields(map);
             root.nm = src.nm + "(Clone)";
             if (parent != null) root.tf.SetParent(parent, false);
-            if (place) {
-                root.tf.position = pos;
-                root.tf.rotation = rot;
-            }
             root.template = false;
             Activation(root, false);
             return (Object)map[o];

@@ -37,7 +37,6 @@ namespace UnityEngine {
         public static bool Button(Rect position, string text) { return Press("Button", position, text); }
         public static bool RepeatButton(Rect position, string text) { return Press("RepeatButton", position, text); }
         public static void Box(Rect position, string text) { Add("Box", position, text); }
-        public static void Label(Rect position, string text) { Add("Label", position, text); }
         public static string TextField(Rect position, string text) { Add("TextField", position, text); return text; }
 
         // A held pointer over the slider sets its value, as a drag does in Unity.

@@ -13,9 +13,6 @@ namespace UnityEngine {
 
         static void Restart() { groups.Clear(); groups.Push(new Group { width = Screen.width, area = true }); }
 
-        public static GUILayoutOption Width(float width) { return new GUILayoutOption { value = width }; }
-        public static GUILayoutOption Height(float height) { return new GUILayoutOption { height = true, value = height }; }
-
         public static void BeginArea(Rect screenRect) { groups.Push(new Group { x = screenRect.x, top = screenRect.y, y = screenRect.y, width = screenRect.width, area = true }); }
         public static void EndArea() { End(); }
 
@@ -27,10 +24,8 @@ namespace UnityEngine {
 
         public static void EndScrollView() { End(); }
 
-        public static void Box(string text, params GUILayoutOption[] options) { GUI.Add("Box", Next(text, options), text); }
-        public static void Box(string text, GUIStyle style, params GUILayoutOption[] options) { Box(text, options); }
-        public static void Label(string text, params GUILayoutOption[] options) { GUI.Add("Label", Next(text, options), text); }
-        public static bool Button(string text, params GUILayoutOption[] options) { return GUI.Press("Button", Next(text, options), text); }
+        public static void Box(string text, GUIStyle style, params GUILayoutOption[] options) { GUI.Add("Box", Next(text), text); }
+        public static bool Button(string text, params GUILayoutOption[] options) { return GUI.Press("Button", Next(text), text); }
 
         static void End() {
             if (groups.Count < 2) return;
@@ -38,14 +33,12 @@ namespace UnityEngine {
             if (!g.area) groups.Peek().y += g.y - g.top;
         }
 
-        // Full width of the group, 14 px a text line unless an option says otherwise.
-        static Rect Next(string text, GUILayoutOption[] options) {
+        // Full width of the group, 14 px a text line.
+        static Rect Next(string text) {
             Group g = groups.Peek();
-            float w = g.width, h = 8 + 14 * (text ?? "").Split('\n').Length;
-            foreach (GUILayoutOption o in options)
-                if (o.height) h = o.value; else w = o.value;
+            float h = 8 + 14 * (text ?? "").Split('\n').Length;
             g.y += h + 4;
-            return new Rect(g.x, g.y - h - 4, w, h);
+            return new Rect(g.x, g.y - h - 4, g.width, h);
         }
     }
 }

@@ -1,7 +1,4 @@
-// Stand-in for UnityEngine.GUILayoutOption: a fixed width or height for a GUILayout control.
+// Stand-in for UnityEngine.GUILayoutOption: the option type in GUILayout's signatures (no caller passes one).
 namespace UnityEngine {
-    public sealed class GUILayoutOption {
-        internal bool height;
-        internal float value;
-    }
+    public sealed class GUILayoutOption {}
 }

@@ -1,19 +1,15 @@
-// Stand-in for UnityEngine.GUIStyle: a named IMGUI style (alignment, text colour, font size); a string converts to the named style.
+// Stand-in for UnityEngine.GUIStyle: a named IMGUI style (alignment, text colour); a string converts to the named style.
 namespace UnityEngine {
     public class GUIStyle {
         public string name = "";
         public TextAnchor alignment;
         public GUIStyleState normal = new GUIStyleState();
-        public int fontSize;
-        public bool wordWrap;
 
         public GUIStyle() { }
         public GUIStyle(GUIStyle other) {
             name = other.name;
             alignment = other.alignment;
             normal.textColor = other.normal.textColor;
-            fontSize = other.fontSize;
-            wordWrap = other.wordWrap;
         }
 
         public static implicit operator GUIStyle(string str) { return new GUIStyle { name = str }; }

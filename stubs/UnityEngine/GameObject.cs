@@ -17,12 +17,10 @@ namespace UnityEngine {
         }
 
         public string tag { get; set; } = "Untagged";
-        public int layer { get; set; }
         public Transform transform => tf;
         public GameObject gameObject => this;
         public bool activeSelf => self;
         public bool activeInHierarchy => self && !template && !dead && (tf.par == null || tf.par.go.activeInHierarchy);
-        public bool CompareTag(string t) => tag == t;
 
         public void SetActive(bool value) {
             if (self == value) return;

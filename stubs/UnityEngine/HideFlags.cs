@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.HideFlags: editor visibility flags (recorded only).
+// Stand-in for UnityEngine.HideFlags: editor flags; scene loads keep objects flagged DontSave.
 using System;
 
 namespace UnityEngine {

@@ -1,13 +1,11 @@
 // Stand-in for UnityEngine.Input: pointer (mirrored as one touch) and keys set by the Host or a test;
 // a press over a collider sends OnMouseDown, then OnMouseDrag, OnMouseUp(AsButton) to its object.
-using System;
 using System.Collections.Generic;
 
 namespace UnityEngine {
     public static class Input {
-        static bool held, pressed, released, touching;
-        static Vector2 pos, delta;
-        static TouchPhase phase;
+        static bool held, pressed, touching;
+        static Vector2 pos;
         static GameObject downOn;
         static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
 
@@ -20,35 +18,21 @@ namespace UnityEngine {
 
         public static void SetPointer(Vector2 screenPos, bool down) {
             if (!down) ReleasePointer();
-            else if (!held) { held = pressed = touching = true; phase = TouchPhase.Began; }
-            else if (phase != TouchPhase.Began) phase = (delta += screenPos - pos) != Vector2.zero ? TouchPhase.Moved : TouchPhase.Stationary;
+            else if (!held) held = pressed = touching = true;
             pos = screenPos;
         }
 
-        public static void ReleasePointer() {
-            if (held) { held = false; released = true; phase = TouchPhase.Ended; }
-        }
+        public static void ReleasePointer() { held = false; }
 
-        // GetKeyDown and GetKey report the key during the next frame.
+        // GetKeyDown reports the key during the next frame.
         public static void PressKey(KeyCode key) { keys.Add(key); }
 
         public static Vector3 mousePosition { get { return pos; } }
         public static int touchCount { get { return touching ? 1 : 0; } }
-        public static Touch[] touches { get { return touching ? new[] { GetTouch(0) } : new Touch[0]; } }
-        public static bool anyKey { get { return held || keys.Count > 0; } }
-
-        public static Touch GetTouch(int index) {
-            if (index != 0 || !touching) throw new ArgumentException("Index out of bounds.");
-            return new Touch { position = pos, deltaPosition = delta, phase = phase };
-        }
+        public static Touch[] touches { get { return touching ? new[] { new Touch { position = pos } } : new Touch[0]; } }
 
         public static bool GetMouseButton(int button) { return button == 0 && held; }
-        public static bool GetMouseButtonDown(int button) { return button == 0 && pressed; }
-        public static bool GetMouseButtonUp(int button) { return button == 0 && released; }
-        public static bool GetKey(KeyCode key) { return key == KeyCode.Mouse0 ? held : keys.Contains(key); }
         public static bool GetKeyDown(KeyCode key) { return key == KeyCode.Mouse0 ? pressed : keys.Contains(key); }
-        public static bool GetKey(string name) { return GetKey(Enum.Parse<KeyCode>(name.Replace(" ", ""), true)); }
-        public static bool GetKeyDown(string name) { return GetKeyDown(Enum.Parse<KeyCode>(name.Replace(" ", ""), true)); }
 
         static void Pointer() {
             if (pressed && (downOn = Hit())) Engine.SendMessageToObject(downOn, "OnMouseDown");
@@ -71,10 +55,8 @@ namespace UnityEngine {
         }
 
         static void EndFrame() {
-            pressed = released = false;
+            pressed = false;
             keys.Clear();
-            delta = default;
-            phase = TouchPhase.Stationary;
             touching = held;
         }
     }

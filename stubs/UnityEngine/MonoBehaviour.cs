@@ -23,8 +23,6 @@ namespace UnityEngine {
             if (Engine.Method(GetType(), methodName, 0) == null) Debug.LogError("Trying to Invoke method: " + GetType().Name + "." + methodName + " couldn't be called.");
             else Engine.timers.Add(new InvokeTimer { owner = this, name = methodName, at = Time.time + time });
         }
-        public void CancelInvoke() => Engine.timers.RemoveAll(t => t.owner == this);
         public void CancelInvoke(string methodName) => Engine.timers.RemoveAll(t => t.owner == this && t.name == methodName);
-        public bool IsInvoking(string methodName) => Engine.timers.Exists(t => t.owner == this && t.name == methodName);
     }
 }

@@ -21,16 +21,13 @@ namespace UnityEngine {
         public override string ToString() => name + " (" + GetType().FullName + ")";
 
         public static void Destroy(Object obj, float t = 0f) => Engine.Destroy(obj, t);
-        public static void DestroyImmediate(Object obj) => Engine.Kill(obj);
         public static void DontDestroyOnLoad(Object target) {
             var t = target is GameObject g ? g.tf : (target as Component)?.transform;
             if (t) t.root.go.kept = true;
         }
 
-        public static Object Instantiate(Object original, Transform parent = null) => Engine.Clone(original, parent, false, default, default);
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent = null) => Engine.Clone(original, parent, true, position, rotation);
+        public static Object Instantiate(Object original, Transform parent = null) => Engine.Clone(original, parent);
         public static T Instantiate<T>(T original, Transform parent = null) where T : Object => (T)Instantiate((Object)original, parent);
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent = null) where T : Object => (T)Instantiate((Object)original, position, rotation, parent);
         internal virtual Object CloneAsset() => (Object)MemberwiseClone();
 
         public static Object[] FindObjectsOfType(Type type) {

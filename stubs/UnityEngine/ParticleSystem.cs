@@ -1,8 +1,7 @@
-// Stand-in for UnityEngine.ParticleSystem: play/stop state without particles.
+// Stand-in for UnityEngine.ParticleSystem: play state without particles.
 namespace UnityEngine {
     public class ParticleSystem : Component {
         public bool isPlaying { get; private set; }
         public void Play() => isPlaying = true;
-        public void Stop() => isPlaying = false;
     }
 }

@@ -1,57 +1,52 @@
 // Stand-in for UnityEngine.Physics2D: gravity and the 2D step (moves bodies, pushes them out of colliders,
-// reflects velocity by bounciness, sends collision and trigger messages).
+// reflects velocity by bounciness, sends collision messages).
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine {
     public static class Physics2D {
-        public static Vector2 gravity = new Vector2(0, -9.81f);
+        public static readonly Vector2 gravity = new Vector2(0, -9.81f);
 
         static HashSet<(Collider2D, Collider2D)> contacts = new HashSet<(Collider2D, Collider2D)>();
 
         [System.Runtime.CompilerServices.ModuleInitializer]
         internal static void Init() {
             Engine.FixedStep += Step;
-            Engine.Resetting += () => { contacts.Clear(); gravity = new Vector2(0, -9.81f); };
+            Engine.Resetting += () => contacts.Clear();
         }
 
-        static List<Collider2D> Live() { return Object.FindObjectsOfType<Collider2D>().Where(c => c && c.enabled && c.gameObject.activeInHierarchy).ToList(); }
+        static List<Collider2D> Live() { return Object.FindObjectsOfType<Collider2D>().Where(c => c.enabled).ToList(); }
 
         public static Collider2D OverlapPoint(Vector2 point) { return Live().FirstOrDefault(c => c.OverlapPoint(point)); }
 
         static void Step() {
             float dt = Time.fixedDeltaTime;
-            var bodies = Object.FindObjectsOfType<Rigidbody2D>().Where(r => r && r.gameObject.activeInHierarchy && r.Integrate(dt)).ToList();
+            var bodies = Object.FindObjectsOfType<Rigidbody2D>().Where(r => r.Integrate(dt)).ToList();
             // Sub-steps of at most 5 cm keep fast bodies from passing through thin colliders.
             int n = Math.Min(20, 1 + (int)(bodies.Select(r => r.velocity.magnitude).DefaultIfEmpty().Max() * dt / 0.05f));
             List<Collider2D> cols = Live();
-            var now = new Dictionary<(Collider2D, Collider2D), Vector2>();
+            var now = new HashSet<(Collider2D, Collider2D)>();
             for (int s = 0; s < n; s++) {
                 foreach (Rigidbody2D r in bodies) r.position += r.velocity * (dt / n);
                 for (int i = 0; i < cols.Count; i++)
                     for (int j = i + 1; j < cols.Count; j++) Pair(cols[i], cols[j], now);
             }
-            var sends = now.Where(kv => !contacts.Contains(kv.Key)).Select(kv => ("Enter2D", kv.Key.Item1, kv.Key.Item2, kv.Value))
-                .Concat(contacts.Where(k => !now.ContainsKey(k) && k.Item1 && k.Item2).Select(k => ("Exit2D", k.Item1, k.Item2, Vector2.zero))).ToList();
-            contacts = new HashSet<(Collider2D, Collider2D)>(now.Keys);
-            foreach ((string m, Collider2D a, Collider2D b, Vector2 v) in sends)
-                if (a.isTrigger || b.isTrigger) {
-                    Engine.SendMessageToObject(a.gameObject, "OnTrigger" + m, b);
-                    Engine.SendMessageToObject(b.gameObject, "OnTrigger" + m, a);
-                } else {
-                    Engine.SendMessageToObject(a.gameObject, "OnCollision" + m, new Collision2D { collider = b, otherCollider = a, relativeVelocity = v });
-                    Engine.SendMessageToObject(b.gameObject, "OnCollision" + m, new Collision2D { collider = a, otherCollider = b, relativeVelocity = -v });
-                }
+            var sends = now.Where(k => !contacts.Contains(k)).Select(k => ("Enter2D", k.Item1, k.Item2))
+                .Concat(contacts.Where(k => !now.Contains(k) && k.Item1 && k.Item2).Select(k => ("Exit2D", k.Item1, k.Item2))).ToList();
+            contacts = now;
+            foreach ((string m, Collider2D a, Collider2D b) in sends) {
+                Engine.SendMessageToObject(a.gameObject, "OnCollision" + m, new Collision2D { collider = b });
+                Engine.SendMessageToObject(b.gameObject, "OnCollision" + m, new Collision2D { collider = a });
+            }
         }
 
-        static void Pair(Collider2D a, Collider2D b, Dictionary<(Collider2D, Collider2D), Vector2> now) {
+        static void Pair(Collider2D a, Collider2D b, HashSet<(Collider2D, Collider2D)> now) {
             Rigidbody2D ra = a.attachedRigidbody, rb = b.attachedRigidbody;
-            bool da = ra && ra.bodyType == RigidbodyType2D.Dynamic, db = rb && rb.bodyType == RigidbodyType2D.Dynamic, trigger = a.isTrigger || b.isTrigger;
-            if (ra && ra == rb || (trigger ? !ra && !rb : !da && !db) || !Touch(a, b, out Vector2 nrm, out float pen)) return;
+            bool da = ra && ra.bodyType == RigidbodyType2D.Dynamic, db = rb && rb.bodyType == RigidbodyType2D.Dynamic;
+            if (ra && ra == rb || !da && !db || !Touch(a, b, out Vector2 nrm, out float pen)) return;
             Vector2 va = ra ? ra.velocity : Vector2.zero, vb = rb ? rb.velocity : Vector2.zero;
-            if (!now.ContainsKey((a, b))) now[(a, b)] = vb - va;
-            if (trigger) return;
+            now.Add((a, b));
             // Push apart by inverse mass (static and kinematic weigh infinitely), then reflect the closing speed.
             float ia = da ? 1 / ra.mass : 0, ib = db ? 1 / rb.mass : 0, sum = ia + ib, vn = Vector2.Dot(va - vb, nrm);
             if (da) ra.position += nrm * (pen * ia / sum);

@@ -4,7 +4,6 @@ namespace UnityEngine {
         public float bounciness;
         public float friction = 0.4f;
 
-        public PhysicsMaterial2D() { }
         public PhysicsMaterial2D(string name) { this.name = name; }
     }
 }

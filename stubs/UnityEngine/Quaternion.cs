@@ -41,7 +41,6 @@ namespace UnityEngine {
                 }
                 return new Vector3(Deg(ex), Deg(ey), Deg(ez));
             }
-            set => this = Euler(value);
         }
         static float Deg(double r) => Mathf.Repeat((float)(r * 180 / Math.PI), 360f);
 

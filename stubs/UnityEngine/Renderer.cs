@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Renderer: material (copied on first access, as Unity does), shared material and bounds.
+// Stand-in for UnityEngine.Renderer: material (copied on first access, as Unity does) and bounds.
 using System;
 
 namespace UnityEngine {
@@ -6,16 +6,13 @@ namespace UnityEngine {
         [SerializeField] Material m_Material;
         [NonSerialized] bool own;
 
-        public bool enabled { get; set; } = true;
         public Bounds bounds { get; set; }
-        public Material sharedMaterial { get => m_Material; set { m_Material = value; own = false; } }
         public Material material {
             get {
                 if (!own) m_Material = m_Material ? new Material(m_Material) { name = m_Material.name + " (Instance)" } : new Material();
                 own = true;
                 return m_Material;
             }
-            set { m_Material = value; own = true; }
         }
     }
 }

@@ -1,19 +1,12 @@
-// Stand-in for UnityEngine.Rigidbody2D: a 2D body that Physics2D moves each step (gravity, forces, drag, velocity).
+// Stand-in for UnityEngine.Rigidbody2D: a 2D body that Physics2D moves each step (gravity, forces, velocity).
 namespace UnityEngine {
     public class Rigidbody2D : Component {
         public Vector2 velocity;
         public float mass = 1;
         public float gravityScale = 1;
-        public float drag;
         public RigidbodyType2D bodyType;
 
-        public bool isKinematic {
-            get { return bodyType == RigidbodyType2D.Kinematic; }
-            set { bodyType = value ? RigidbodyType2D.Kinematic : RigidbodyType2D.Dynamic; }
-        }
-
         Vector2 force;
-        Vector2? target;
 
         public Vector2 position {
             get { return transform.position; }
@@ -25,16 +18,11 @@ namespace UnityEngine {
             else this.force += force;
         }
 
-        public void MovePosition(Vector2 position) { target = position; }
-
-        // Velocity part of a step (Box2D's order); false when the body is static or MovePosition placed it.
+        // Velocity part of a step (Box2D's order); false when the body is static.
         internal bool Integrate(float dt) {
-            if (bodyType == RigidbodyType2D.Dynamic) velocity = (velocity + (Physics2D.gravity * gravityScale + force / mass) * dt) / (1 + dt * drag);
+            if (bodyType == RigidbodyType2D.Dynamic) velocity += (Physics2D.gravity * gravityScale + force / mass) * dt;
             force = default;
-            if (target == null) return bodyType != RigidbodyType2D.Static;
-            position = target.Value;
-            target = null;
-            return false;
+            return bodyType != RigidbodyType2D.Static;
         }
     }
 }

@@ -4,7 +4,5 @@ namespace UnityEngine {
         public string text = "";
         public Font font;
         public int fontSize;
-        public Color color = Color.white;
-        public TextAnchor anchor;
     }
 }

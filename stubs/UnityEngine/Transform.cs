@@ -61,7 +61,5 @@ namespace UnityEngine {
             if (relativeTo == Space.Self) localRotation *= q;
             else rotation = q * rotation;
         }
-        public void Rotate(Vector3 eulers, Space relativeTo = Space.Self) => Rotate(eulers.x, eulers.y, eulers.z, relativeTo);
-        public void Translate(Vector3 v, Space relativeTo = Space.Self) => position += relativeTo == Space.Self ? rotation * v : v;
     }
 }

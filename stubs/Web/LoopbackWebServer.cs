@@ -10,33 +10,21 @@ namespace WebStandIn {
     // <folder>; 404 when missing. Point UNITY_WEB_HOST at Url to route the game's requests here.
     public class LoopbackWebServer : IDisposable {
         readonly string folder;
-        readonly int port;
         HttpListener listener;
 
-        public LoopbackWebServer(string folder, int port = 0) {
-            this.folder = Path.GetFullPath(folder);
-            this.port = port;
-        }
+        public LoopbackWebServer(string folder) { this.folder = Path.GetFullPath(folder); }
 
         public string Url { get; private set; }
 
         public void Start() {
-            if (listener != null) return;
-            int p = port != 0 ? port : FreePort();
-            Url = "http://127.0.0.1:" + p;
+            Url = "http://127.0.0.1:" + FreePort();
             listener = new HttpListener();
             listener.Prefixes.Add(Url + "/");
             listener.Start();
             Task.Run(() => Serve(listener));
         }
 
-        public void Stop() {
-            if (listener == null) return;
-            listener.Close();
-            listener = null;
-        }
-
-        public void Dispose() { Stop(); }
+        public void Dispose() { listener?.Close(); }
 
         static int FreePort() {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
@@ -77,11 +65,8 @@ namespace WebStandIn {
 
         string FilePath(HttpListenerRequest request) {
             string relative = Uri.UnescapeDataString(request.Url.AbsolutePath).TrimStart('/');
-            if (relative == "export" || relative.EndsWith("/export")) {
-                string id = request.QueryString["id"], gid = request.QueryString["gid"];
-                if (string.IsNullOrEmpty(id) || string.IsNullOrEmpty(gid)) return null;
-                relative = id + "/" + gid + "." + (request.QueryString["exportFormat"] ?? "tsv");
-            }
+            if (relative.EndsWith("/export"))
+                relative = request.QueryString["id"] + "/" + request.QueryString["gid"] + ".tsv";
             string full = Path.GetFullPath(Path.Combine(folder, relative));
             return full.StartsWith(folder + Path.DirectorySeparatorChar) ? full : null;
         }

@@ -4,9 +4,8 @@ using System.Text;
 namespace UnityEngine.Networking {
     public class DownloadHandler {
         public byte[] data { get; private set; }
-        public bool isDone { get; private set; }
         public string text { get { return data == null ? "" : new UTF8Encoding(false).GetString(data).TrimStart('\uFEFF'); } }
 
-        internal void Receive(byte[] body) { data = body; isDone = true; }
+        internal void Receive(byte[] body) { data = body; }
     }
 }

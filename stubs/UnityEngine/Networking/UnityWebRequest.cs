@@ -9,8 +9,6 @@ using System.Threading.Tasks;
 
 namespace UnityEngine.Networking {
     public class UnityWebRequest : IDisposable {
-        public enum Result { InProgress, Success, ConnectionError, ProtocolError, DataProcessingError }
-
         static readonly HttpClient client = new HttpClient { Timeout = Timeout.InfiniteTimeSpan };
         readonly Dictionary<string, string> headers = new Dictionary<string, string>();
         readonly CancellationTokenSource cts = new CancellationTokenSource();
@@ -27,17 +25,15 @@ namespace UnityEngine.Networking {
 
         public bool isDone { get; private set; }
         public string error { get; private set; }
-        public long responseCode { get; private set; }
-        public Result result { get; private set; }
-        public bool isNetworkError { get { return result == Result.ConnectionError; } }
-        public bool isHttpError { get { return result == Result.ProtocolError; } }
+        public bool isNetworkError { get; private set; }
+        public bool isHttpError { get; private set; }
         public float downloadProgress { get { return isDone ? 1 : received; } }
 
         public void SetRequestHeader(string name, string value) { headers[name] = value; }
 
         public UnityWebRequestAsyncOperation SendWebRequest() {
             if (operation != null) throw new InvalidOperationException("UnityWebRequest has already been sent");
-            operation = new UnityWebRequestAsyncOperation(this);
+            operation = new UnityWebRequestAsyncOperation();
             string host = Environment.GetEnvironmentVariable("UNITY_WEB_HOST");
             Task.Run(() => Run(host));
             return operation;
@@ -68,9 +64,9 @@ namespace UnityEngine.Networking {
                 err = e is OperationCanceledException ? "Request aborted" : "Cannot connect to destination host (" + e.Message + ")";
             }
             Engine.Post(() => {
-                responseCode = code;
                 error = err;
-                result = err == null ? Result.Success : code >= 400 ? Result.ProtocolError : Result.ConnectionError;
+                isHttpError = code >= 400;
+                isNetworkError = err != null && code < 400;
                 if (body != null) downloadHandler?.Receive(body);
                 isDone = true;
                 operation.Finish();

@@ -7,7 +7,7 @@ namespace MIVEFEN.Rater.Standard
 {
     // Rate-the-game prompt: show() runs once per session when every provided figure reaches the
     // config's threshold, canShow() agrees, and the player has neither rated nor postponed.
-    public class StandardRaterBase<T> : MonoBehaviour where T : StandardRaterBase<T>
+    public abstract class StandardRaterBase<T> : MonoBehaviour where T : StandardRaterBase<T>
     {
         const string RatedKey = "rater_rated";
         const string PostponedUntilKey = "rater_postponedUntil";
@@ -34,16 +34,8 @@ namespace MIVEFEN.Rater.Standard
             }
         }
 
-        public static RaterConfig Config
-        {
-            get { return RaterConfig.Current; }
-        }
-
         // Subclasses set the config source and call the six-argument Init here.
-        public virtual void Init()
-        {
-            Init(() => GameSessionInfo.sessionNumber, () => GameSessionInfo.totalGameCount, null, null, null, null);
-        }
+        public abstract void Init();
 
         protected void Init(Func<int> sessionNumber, Func<int> totalGameCount, Func<int> gameBalance, Func<int> gamesWonInRow, Func<bool> canShow, Action show)
         {
@@ -99,7 +91,7 @@ namespace MIVEFEN.Rater.Standard
 
         void CheckAndShow()
         {
-            RaterConfig c = Config;
+            RaterConfig c = RaterConfig.Current;
             if (shown || show == null || IsRated || IsPostponed)
                 return;
             if (!Reached(sessionNumber, c.minSessions) || !Reached(totalGameCount, c.minGames)
@@ -115,13 +107,14 @@ namespace MIVEFEN.Rater.Standard
         {
             PlayerPrefs.SetInt(RatedKey, 1);
             PlayerPrefs.Save();
-            if (!string.IsNullOrEmpty(Config.storeUrl))
-                Application.OpenURL(Config.storeUrl);
+            string url = RaterConfig.Current.storeUrl;
+            if (!string.IsNullOrEmpty(url))
+                Application.OpenURL(url);
         }
 
         public void LowAction()
         {
-            PlayerPrefs.SetInt(PostponedUntilKey, GameSessionInfo.sessionNumber + Config.postponeSessions);
+            PlayerPrefs.SetInt(PostponedUntilKey, GameSessionInfo.sessionNumber + RaterConfig.Current.postponeSessions);
             PlayerPrefs.Save();
         }
     }

@@ -1,4 +1,0 @@
-// Stand-in for UnityEngine.RuntimePlatform: where the player runs.
-namespace UnityEngine {
-    public enum RuntimePlatform { OSXPlayer = 1, WindowsPlayer = 2, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
-}
