@@ -102,8 +102,20 @@ namespace Tests
             Engine.Frames(2);
             Assert.Equal(new[] { "Is conn?", "Is conn\nWIFI?", "Is conn\nMobile?", "Is conn\nFast?" }, GUI.Controls.Select(c => c.label));
             Assert.True(Object.FindObjectOfType<NetworkStateReceiver>() != null);
-            Assert.True(GUI.Click("Is conn Fast?"));
-            Engine.Frame();
+            var stdout = Console.Out;
+            var log = new System.IO.StringWriter();
+            Console.SetOut(log);
+            try
+            {
+                foreach (var state in new[] { "wifi", "mobile" })
+                {
+                    Network(state);
+                    Assert.True(GUI.Click("Is conn Fast?"));
+                    Engine.Frame();
+                }
+            }
+            finally { Console.SetOut(stdout); }
+            Assert.Equal(new[] { "IsConnectedFast True", "IsConnectedFast False" }, log.ToString().Split(Environment.NewLine).Where(l => l.StartsWith("IsConnectedFast")));
         }
 
         [Fact]

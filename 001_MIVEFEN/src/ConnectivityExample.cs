@@ -23,24 +23,24 @@ public class ConnectivityExample : ConnectivityBase
         // column++ places each button in the next grid cell along row 1.
         if (GUIGrid.Button(column++, row, "Is conn?"))
         {
-
+            Debug.Log("IsConnected " + IsConnected());
         }
         if (GUIGrid.Button(column++, row, "Is conn\nWIFI?"))
         {
-            
+            Debug.Log("IsConnectedWifi " + IsConnectedWifi());
         }
         if (GUIGrid.Button(column++, row, "Is conn\nMobile?"))
         {
-            
+            Debug.Log("IsConnectedMobile " + IsConnectedMobile());
         }
         if (GUIGrid.Button(column++, row, "Is conn\nFast?"))
         {
-            
+            Debug.Log("IsConnectedFast " + IsConnectedFast());
         }
 	}
     
     void NetworkStateChangeEvent (bool isConnected)
     {
-        
+        Debug.Log("NetworkStateChangeEvent " + isConnected);
     }
 }
