@@ -18,7 +18,7 @@ namespace Tests
 
         public RaterTests() { Console.SetOut(log); RaterConfig.Current = null; }
 
-        public override void Dispose() { Console.SetOut(stdout); web.Dispose(); base.Dispose(); }
+        public override void Dispose() { Console.SetOut(stdout); web?.Dispose(); base.Dispose(); }
 
         // The config CDN on loopback, or (serve false) a port where nothing listens.
         void Web(bool serve)
@@ -78,8 +78,9 @@ namespace Tests
         public void FetchedConfigDecidesShowVariantAndGifts()
         {
             Web(true);
-            Assert.Equal(0, Run(3, 5));
-            Assert.False(w1.gameObject.activeSelf);
+            Assert.Equal(1, Run(3, 5));
+            Assert.False(w0.gameObject.activeSelf);
+            State(w1, "1100", 0, 0);
             Assert.Equal(-1, Run(1, 5));
             Assert.Equal(-1, Run(2, 0));
             Assert.Equal(-1, Run(2, 1, false));

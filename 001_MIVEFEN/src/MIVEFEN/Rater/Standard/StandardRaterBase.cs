@@ -17,7 +17,7 @@ namespace MIVEFEN.Rater.Standard
         Func<int> sessionNumber, totalGameCount, gameBalance, gamesWonInRow;
         Func<bool> canShow;
         Action show;
-        bool shown;
+        bool shown, fetching;
 
         public static T Instance
         {
@@ -34,7 +34,8 @@ namespace MIVEFEN.Rater.Standard
             }
         }
 
-        // Subclasses set the config source and call the six-argument Init here.
+        // Subclasses set the config source and call the six-argument Init here; with a config URL override
+        // the show check waits for the fetch, and falls back to the defaults when it fails.
         public abstract void Init();
 
         protected void Init(Func<int> sessionNumber, Func<int> totalGameCount, Func<int> gameBalance, Func<int> gamesWonInRow, Func<bool> canShow, Action show)
@@ -50,6 +51,7 @@ namespace MIVEFEN.Rater.Standard
 
         public void SetConfigUrlOverride(string url)
         {
+            fetching = true;
             StartCoroutine(FetchConfig(url));
         }
 
@@ -58,19 +60,19 @@ namespace MIVEFEN.Rater.Standard
             UnityWebRequest request = UnityWebRequest.Get(url);
             yield return request.SendWebRequest();
             if (request.isNetworkError || request.isHttpError)
-            {
                 Debug.LogWarning("[Rater] Config fetch failed (" + request.error + "), keeping the defaults.");
-                yield break;
-            }
-            try
+            else
             {
-                RaterConfig.Current = JsonUtility.FromJson<RaterConfig>(request.downloadHandler.text);
+                try
+                {
+                    RaterConfig.Current = JsonUtility.FromJson<RaterConfig>(request.downloadHandler.text);
+                }
+                catch (Exception e)
+                {
+                    Debug.LogWarning("[Rater] Bad config, keeping the defaults: " + e.Message);
+                }
             }
-            catch (Exception e)
-            {
-                Debug.LogWarning("[Rater] Bad config, keeping the defaults: " + e.Message);
-                yield break;
-            }
+            fetching = false;
             CheckAndShow();
         }
 
@@ -92,7 +94,7 @@ namespace MIVEFEN.Rater.Standard
         void CheckAndShow()
         {
             RaterConfig c = RaterConfig.Current;
-            if (shown || show == null || IsRated || IsPostponed)
+            if (fetching || shown || show == null || IsRated || IsPostponed)
                 return;
             if (!Reached(sessionNumber, c.minSessions) || !Reached(totalGameCount, c.minGames)
                 || !Reached(gameBalance, c.minBalance) || !Reached(gamesWonInRow, c.minWinsInRow))
