@@ -27,6 +27,7 @@ namespace Tests
             foreach (var (l, size, font) in new (ILocalizedLabel, Func<int>, Func<Font>)[] {
                 (text, () => text.Display.fontSize, () => text.Display.font), (mesh, () => mesh.Display.fontSize, () => mesh.Display.font) })
             {
+                Assert.Equal("Arial", font().name);
                 Assert.Equal("Rate us", l.text);
                 Assert.Equal(30, size());
                 l.Refresh("race_won", "500", "9.8");
@@ -87,6 +88,16 @@ namespace Tests
             Assert.False(File.Exists(m.GetTSVPath("cars", true)));
             Assert.Equal(DateTime.MinValue, m.Files["cars"].modifiedDate);
             Assert.Equal("car_01", m.LoadTSV("cars")[0]["id"]);
+
+            // The other sheet lists of TsvFile, then back to the first.
+            foreach (var (list, sheet, id) in new[] { ("demo-content-sheet-2", "cars", "car_01"), ("demo-content-sheet-3", "upgrades", "engine_1"),
+                ("demo-translation-sheet", "translation", "play"), ("demo-content-sheet", "cars", "car_01") })
+            {
+                TSVManager.NextFile();
+                m.Load();
+                Assert.Equal(list, m.Files.spreadsheetId);
+                Assert.Equal(id, m.LoadTSV(sheet)[0]["id"]);
+            }
         }
 
         [Fact]

@@ -2,7 +2,7 @@
 namespace UnityEngine {
     public class TextMesh : Component {
         public string text = "";
-        public Font font;
+        public Font font = Resources.GetBuiltinResource<Font>("Arial.ttf"); // as added in the editor
         public int fontSize;
     }
 }
