@@ -35,6 +35,12 @@ namespace Tests
             File.WriteAllText(ext, File.ReadAllText(ext).Replace("Falcon GT", "Edited"));
             Click("Load");
             Assert.Equal("Edited", GameData.instance.cars[0].displayName);
+            // Without an external copy, Load reads back what Save wrote to the data folder's Resources.
+            File.Delete(ext);
+            GameData.instance.cars[0].displayName = "Saved";
+            Click("Save");
+            Click("Load");
+            Assert.Equal("Saved", GameData.instance.cars[0].displayName);
             Click("testbar");
             Assert.Equal("23 (+5)", GameObject.Find("StatDisplay2").GetComponent<TextMesh>().text);
             foreach (var (x, shown) in new[] { (550f, "0.77\n3000.00"), (565, "1.00\n3600.00"), (571.25f, "0.65\n3850.00"), (590, "0.30\n4600.00") })

@@ -1,4 +1,5 @@
-// Stand-in for UnityEngine.Resources: assets from the Resources folder next to the program (text, JSON data assets, JSON prefabs, placeholders).
+// Stand-in for UnityEngine.Resources: assets from Application.dataPath/Resources (the editor's Assets/Resources), then from
+// the Resources folder next to the program (text, JSON data assets, JSON prefabs, placeholders).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -10,21 +11,26 @@ namespace UnityEngine {
         static readonly string[] texts = { ".txt", ".json", ".xml", ".bytes", ".csv", ".tsv" };
 
         static string Root => Path.Combine(AppContext.BaseDirectory, "Resources");
+        static string[] Roots => new[] { Path.Combine(Application.dataPath, "Resources"), Root };
 
         public static Object Load(string path) => Load(path, typeof(Object));
         public static T Load<T>(string path) where T : Object => (T)Load(path, typeof(T));
         public static Object Load(string path, Type type) {
-            string key = type.FullName + "|" + path, full = Path.Combine(Root, path), dir = Path.GetDirectoryName(full), file = Path.GetFileName(full);
-            if (cache.TryGetValue(key, out var o) && o) return o;
-            if (Directory.Exists(dir)) foreach (var f in Directory.GetFiles(dir).Where(f => Path.GetFileName(f).StartsWith(file + ".")).OrderBy(f => f))
-                if ((o = FromFile(f, file, type)) != null) return cache[key] = o;
+            string file = Path.GetFileName(path);
+            foreach (string dir in Roots.Select(r => Path.GetDirectoryName(Path.Combine(r, path))).Where(Directory.Exists))
+                foreach (var f in Directory.GetFiles(dir).Where(f => Path.GetFileName(f).StartsWith(file + ".")).OrderBy(f => f)) {
+                    // A file changed since it was loaded is loaded anew, as the editor reimports it.
+                    string key = type.FullName + "|" + f + "|" + File.GetLastWriteTimeUtc(f).Ticks;
+                    if (cache.TryGetValue(key, out var o) && o) return o;
+                    if ((o = FromFile(f, file, type)) != null) return cache[key] = o;
+                }
             return null;
         }
 
         // A folder: every asset under it; else the one asset at that path.
         public static Object[] LoadAll(string path) {
-            string dir = Path.Combine(Root, path);
-            var names = Directory.Exists(dir) ? Directory.GetFiles(dir, "*", SearchOption.AllDirectories).Select(f => Path.GetRelativePath(Root, f)) : new[] { path + "." };
+            var names = Roots.Where(r => Directory.Exists(Path.Combine(r, path)))
+                .SelectMany(r => Directory.GetFiles(Path.Combine(r, path), "*", SearchOption.AllDirectories).Select(f => Path.GetRelativePath(r, f))).DefaultIfEmpty(path + ".");
             return names.Select(n => n.Substring(0, n.IndexOf('.', n.LastIndexOf('/') + 1))).Distinct().Select(n => Load(n)).Where(x => x != null).ToArray();
         }
 
