@@ -64,6 +64,24 @@ namespace Tests
             var y = me.bodyGroup.localPosition;
             Engine.Frame();
             True(up(ai) && me.bodyGroup.localPosition == y);
+
+            // A menu car with no race loaded: the race made on first use is Waiting, so the body follows.
+            Engine.Reset();
+            Global.Init();
+            var menu = CarModel.Spawn("Car_1");
+            menu.Setup();
+            menu.AnimateForStart();
+            var log = new StringWriter();
+            var stdout = Console.Out;
+            Console.SetOut(log);
+            try
+            {
+                Engine.Seconds(0.2f);
+                True(Math.Round(menu.bodyGroup.localEulerAngles.x) == 357 && menu.bodyGroup.localPosition.y > 0.505f && RaceControl.Instance.state == RaceControl.State.Waiting);
+                Engine.Frames(48);
+            }
+            finally { Console.SetOut(stdout); }
+            DoesNotContain("Exception", log.ToString());
         }
 
         [Fact]
@@ -135,11 +153,16 @@ namespace Tests
             Action load = () => typeof(BuildInfo).GetMethod("LoadFromFile", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
             File.WriteAllText(file, "version 2.1.0\ncode 7");
             BuildInfo.textureCompression = "N";
-            load();
-            string got = BuildInfo.version + " " + BuildInfo.textureCompression;
-            File.WriteAllText(file, text);
-            load();
-            Equal("2.1.0 N", got);
+            try
+            {
+                load();
+                Equal("2.1.0 N", BuildInfo.version + " " + BuildInfo.textureCompression);
+            }
+            finally
+            {
+                File.WriteAllText(file, text);
+                load();
+            }
         }
     }
 }
