@@ -71,17 +71,13 @@ namespace Tests
             var menu = CarModel.Spawn("Car_1");
             menu.Setup();
             menu.AnimateForStart();
-            var log = new StringWriter();
-            var stdout = Console.Out;
-            Console.SetOut(log);
-            try
+            string log = Logged(() =>
             {
                 Engine.Seconds(0.2f);
                 True(Math.Round(menu.bodyGroup.localEulerAngles.x) == 357 && menu.bodyGroup.localPosition.y > 0.505f && RaceControl.Instance.state == RaceControl.State.Waiting);
                 Engine.Frames(48);
-            }
-            finally { Console.SetOut(stdout); }
-            DoesNotContain("Exception", log.ToString());
+            });
+            DoesNotContain("Exception", log);
         }
 
         [Fact]

@@ -102,10 +102,7 @@ namespace Tests
             Engine.Frames(2);
             Assert.Equal(new[] { "Is conn?", "Is conn\nWIFI?", "Is conn\nMobile?", "Is conn\nFast?" }, GUI.Controls.Select(c => c.label));
             Assert.True(Object.FindObjectOfType<NetworkStateReceiver>() != null);
-            var stdout = Console.Out;
-            var log = new System.IO.StringWriter();
-            Console.SetOut(log);
-            try
+            string log = Logged(() =>
             {
                 foreach (var state in new[] { "wifi", "mobile" })
                 {
@@ -113,9 +110,8 @@ namespace Tests
                     Assert.True(GUI.Click("Is conn Fast?"));
                     Engine.Frame();
                 }
-            }
-            finally { Console.SetOut(stdout); }
-            Assert.Equal(new[] { "IsConnectedFast True", "IsConnectedFast False" }, log.ToString().Split(Environment.NewLine).Where(l => l.StartsWith("IsConnectedFast")));
+            });
+            Assert.Equal(new[] { "IsConnectedFast True", "IsConnectedFast False" }, log.Split(Environment.NewLine).Where(l => l.StartsWith("IsConnectedFast")));
         }
 
         [Fact]
@@ -124,12 +120,8 @@ namespace Tests
             Environment.SetEnvironmentVariable("DEVICE_VERSION_CODE", "42");
             Assert.Equal(42, VersionChecker.GetBundleVersionCode());
 
-            var stdout = Console.Out;
-            var log = new System.IO.StringWriter();
-            Console.SetOut(log);
-            SharePlugin.Share("a@b.c", "Hi", "Text", "f.png", true);
-            Console.SetOut(stdout);
-            Assert.Contains("to a@b.c, subject \"Hi\", message \"Text\", file f.png, email apps only True", log.ToString());
+            string log = Logged(() => SharePlugin.Share("a@b.c", "Hi", "Text", "f.png", true));
+            Assert.Contains("to a@b.c, subject \"Hi\", message \"Text\", file f.png, email apps only True", log);
 
             var culture = CultureInfo.CurrentCulture;
             CultureInfo.CurrentCulture = new CultureInfo("fr-FR");

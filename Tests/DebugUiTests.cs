@@ -67,13 +67,10 @@ namespace Tests
         public void SimDebugButtons()
         {
             Load("SimOptimizationDebug");
-            var log = new StringWriter();
-            var old = System.Console.Out;
-            System.Console.SetOut(log);
-            try { Click("Test"); Click("Test2"); } finally { System.Console.SetOut(old); }
-            var pairs = log.ToString().Split('\n').Where(l => l.Contains(": 1")).Select(l => l.Split(':').Select(double.Parse).ToArray());
+            string log = Logged(() => { Click("Test"); Click("Test2"); });
+            var pairs = log.Split('\n').Where(l => l.Contains(": 1")).Select(l => l.Split(':').Select(double.Parse).ToArray());
             Assert.Equal(5, pairs.Count(p => System.Math.Abs(p[0] - p[1]) < 0.005));
-            Assert.Contains("multiplier", log.ToString());
+            Assert.Contains("multiplier", log);
         }
 
         [Fact]

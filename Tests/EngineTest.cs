@@ -20,6 +20,17 @@ namespace Tests
             Host.Scenes.RegisterAll();
         }
 
+        // What the action writes to standard output, where Debug.Log goes.
+        protected static string Logged(Action action)
+        {
+            var stdout = Console.Out;
+            var log = new StringWriter();
+            Console.SetOut(log);
+            try { action(); }
+            finally { Console.SetOut(stdout); }
+            return log.ToString();
+        }
+
         public virtual void Dispose()
         {
             Engine.Reset();
