@@ -94,7 +94,7 @@ namespace Tests
             Equal(new Vector3(5, 45, 0), tmp.transform.position + Vector3.up * tmp.fieldOfView);
             True(tmp == GameCamera.current && !a.enabled);
             Engine.Seconds(0.5f);
-            True(done && tmp);
+            True(done && tmp && a.enabled);
             Equal(b.transform.position + b.transform.eulerAngles, a.transform.position + a.transform.eulerAngles);
             Engine.Frame();
             False(tmp);

@@ -47,10 +47,11 @@ namespace Tests
             Assert.False(c.IsInternetConnected());
             Assert.All(new[] { "online", "wifi", "mobile" }, s => { Network(s); Assert.True(c.IsInternetConnected()); });
 
-            // A Connectivity made elsewhere is never taken as the instance.
+            // A Connectivity made elsewhere is taken as the instance.
             Engine.Reset();
-            new GameObject("Other").AddComponent<Connectivity>();
-            Assert.True(Connectivity.Instance == null);
+            var other = new GameObject("Other").AddComponent<Connectivity>();
+            Assert.Same(other, Connectivity.Instance);
+            Assert.True(other.IsInternetConnected());
         }
 
         [Fact]

@@ -138,6 +138,13 @@ namespace Tests
         }
 
         [Fact]
+        public void FontUnicodeParserReadsTextEndingInLineBreak()
+        {
+            new GameObject().AddComponent<FontUnicodeParser>().textAsset = new TextAsset("65:A\n66:B\n");
+            Assert.DoesNotContain("Exception", Logged(() => Engine.Frame()));
+        }
+
+        [Fact]
         public void BossStepsSpacingAndArrowLength()
         {
             var t = new GameObject().AddComponent<Test>();

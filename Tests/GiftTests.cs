@@ -70,6 +70,11 @@ namespace Tests
             Engine.Frames(2);
             Assert.Equal(1, PlayerPrefs.GetInt("downloadSuccessful") * PlayerPrefs.GetInt("InitDonwload"));
             Assert.Equal(("1", 700, 50, 2.5), (Global.contentSwitch, Global.soft_amount, Global.hard_amount, Global.tut_time_multiplier));
+            Serve("{");
+            FirebaseHelper.SetDevMode(true, 0, 0, 0);
+            setter.StartCoroutine(LoadConfigGame.DownloadConfig());
+            Engine.Frames(2);
+            Assert.Equal(0, PlayerPrefs.GetInt("downloadSuccessful"));
             FirebaseHelper.SetDevMode(false, 0, 0, 30);
             Assert.Equal(TimeSpan.FromHours(12), FirebaseHelper.Expiration());
         }
@@ -77,6 +82,7 @@ namespace Tests
         [Fact]
         public void CheckAndSetZeroAndRaces()
         {
+            Global.gift_trigger = null;
             setter.CheckAndSet();
             Assert.False(Open || PlayerPrefs.GetInt("freeGift") != 1);
             PlayerPrefs.DeleteKey("freeGift");

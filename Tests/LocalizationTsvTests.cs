@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -97,6 +98,7 @@ namespace Tests
                 m.Load();
                 Assert.Equal(list, m.Files.spreadsheetId);
                 Assert.Equal(id, m.LoadTSV(sheet)[0]["id"]);
+                m.Save();
             }
         }
 
@@ -138,6 +140,14 @@ namespace Tests
             Assert.False(done);
             Engine.Frames(3);
             Assert.True(done);
+
+            int steps = 0;
+            IEnumerator Count() { while (true) { steps++; yield return null; } }
+            var stopped = UniversalCoroutine.Start(TSVManager.Instance, Count());
+            Engine.Frames(2);
+            stopped.Stop();
+            Engine.Frames(2);
+            Assert.Equal(3, steps);
         }
 
         static void Run(Func<bool> done)

@@ -26,6 +26,7 @@ namespace Tests
         {
             Assert.Equal(0, TSVData.GetDataFromTSVText("only one line").Count);
             Assert.Equal(0, TSVData.GetDataFromTSVText("a\tb\nid\tname").Count);
+            Assert.Equal(0, TSVData.GetDataFromTSVText("a\tb\nid\tname\n").Count);
         }
     }
 }

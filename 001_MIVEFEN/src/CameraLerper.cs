@@ -4,7 +4,7 @@ using DG.Tweening;
 
 /// <summary>
 /// Hands the view from one camera to another through a temporary LerpCam. The source camera is
-/// disabled during the move and is placed on the target at the end.
+/// disabled during the move, and at the end it is placed on the target and enabled again.
 /// </summary>
 public class CameraLerper : MonoBehaviour
 {
@@ -143,9 +143,11 @@ public class CameraLerper : MonoBehaviour
         newCam.enabled = false;
         newCam.fieldOfView = targetCam.fieldOfView;
 
-        // The source camera is snapped onto the target so the hand-over ends on the target's view.
+        // The source camera is snapped onto the target and renders again, so the hand-over ends on
+        // the target's view.
         camTransform.rotation = targetCamTransform.rotation;
         camTransform.position = targetCamTransform.position;
+        cam.enabled = true;
 
         if (onComplete != null)
             onComplete();

@@ -18,6 +18,7 @@ public class CarModelAnimation : MonoBehaviour
     public DataGroup nitro;
     public DataGroup bodyBobbing;
     private bool bobbingEnabled;
+    private Tweener bobbingTween;
     private Vector3 initialBodyTilt;
     private Vector3 currentBodyTilt;
     private float initialY;
@@ -98,13 +99,14 @@ public class CarModelAnimation : MonoBehaviour
             vals[valIndex] = start.ValueAt(x);
         }, 0, 1, start.time);
 
-        DOTween.To((x) =>
+        revInteriaTween = DOTween.To((x) =>
         {
-            // This tween is not stored in revInteriaTween, so a later SetForRevUp cannot kill it
-            // and both may write vals[0].
+            // Stored in revInteriaTween, so the next SetForRevUp kills it instead of both writing
+            // vals[0].
             vals[0] = x;
         }, vals[0], 0, rev.time)
             .SetEase(Ease.InOutSine);
+        wasRevvingUp = false;
     }
 
     public void SetForNitro()
@@ -139,16 +141,24 @@ public class CarModelAnimation : MonoBehaviour
     {
         if (!bobbingEnabled)
         {
-            DOTween.To(
+            bobbingTween = DOTween.To(
                 (x) =>
                 {
-                    // Loops forever with no stored handle, so the flag is what keeps repeated
-                    // calls from stacking several bobbing tweens.
+                    // Loops forever until the car is destroyed; the flag keeps repeated calls from
+                    // stacking several bobbing tweens.
                     carModel.MoveBodyTo(initialY + bodyBobbing.ValueAt(x));
                 }, 0, 1, bodyBobbing.time
             ).SetLoops(-1);
 
             bobbingEnabled = true;
+        }
+    }
+
+    private void OnDestroy()
+    {
+        if (bobbingTween != null)
+        {
+            bobbingTween.Kill();
         }
     }
 

@@ -10,11 +10,11 @@ public class FontUnicodeParser : MonoBehaviour {
 
 	void Start() {
 		string text = textAsset.text;
-		string[] lines = text.Split(new char[] { '\n' });
+		string[] lines = text.Split(new char[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
 
 		List<int> unicodeValues = new List<int>();
 		foreach (string line in lines) {
-			// A line without a leading integer, such as a trailing empty line, throws.
+			// Empty lines are skipped; another line without a leading integer throws.
 			unicodeValues.Add(int.Parse(line.Split(new char[] { ':' })[0]));
 		}
 

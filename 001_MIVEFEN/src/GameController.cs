@@ -68,8 +68,10 @@ public class GameController : MonoBehaviour
 			AdManagerExample.InterstitialDismissedEvent += InterstitialAdDismissed;
 
 			adOverlay.SetActive(true);
-			// If the ad fails to show, this is false and the loop below exits at once.
+			// If the ad fails to show, this is false, the handler is removed and the loop below
+			// exits at once.
 			interstitialShowing = AdManagerExample.Instance.ShowInGameInterstitial(showTriggerName);
+			if (!interstitialShowing) AdManagerExample.InterstitialDismissedEvent -= InterstitialAdDismissed;
 
 			// Waits frame by frame until the dismissed event clears the flag.
 			while(interstitialShowing)

@@ -79,7 +79,8 @@ public class LoadConfigGame : MonoBehaviour
                 yield return null;
             }
     
-            downloadSuccessful = true;
+            // Only a fetch that completed without a fault counts; a timeout or a fault does not.
+            downloadSuccessful = asyncOp.IsCompletedSuccessfully;
         
             initDonwload = true;
         }

@@ -53,9 +53,10 @@ public class MockMenu : MonoBehaviour
 			{
 				// Ensure the interstitial has been dismissed before going to the game
 				AdManagerExample.InterstitialDismissedEvent += InterstitialClosed;
-				// If showing fails this stays false and the scene loads at once. The dismissed
-				// handler unsubscribes itself so it fires once per attempt.
+				// If showing fails this stays false, the handler is removed and the scene loads at
+				// once. The dismissed handler unsubscribes itself so it fires once per attempt.
 				interstitialShowing = AdManagerExample.Instance.ShowInGameInterstitial("game_enter");
+				if (!interstitialShowing) AdManagerExample.InterstitialDismissedEvent -= InterstitialClosed;
 			}
 
 			if (interstitialShowing)

@@ -34,7 +34,8 @@ public class SpecialGiftSetter : MonoBehaviour
 
     public void CheckAndSet()
     {
-        string gift_trigger = Global.gift_trigger;
+        // A missing trigger counts as the default "0".
+        string gift_trigger = Global.gift_trigger ?? "0";
         if (gift_trigger != null)
         {
             // "0" disables the gift, "Instant_churn" asks Firebase, and any other value is read as

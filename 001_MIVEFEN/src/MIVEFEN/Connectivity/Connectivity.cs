@@ -7,8 +7,8 @@ namespace MIVEFEN.Connectivity
     {
         static Connectivity instance;
         /// <summary>
-        /// Built lazily on first access; it may still be null if another Connectivity already
-        /// exists in the scene or creation threw.
+        /// Built lazily on first access, or taken from a Connectivity already in the scene; it may
+        /// still be null if creation threw.
         /// </summary>
         public static Connectivity Instance
         {
@@ -29,10 +29,13 @@ namespace MIVEFEN.Connectivity
             try
             {
                 MonoBehaviour obj = FindObjectOfType(connectivityType) as MonoBehaviour;
-                // An existing Connectivity ends the call here without setting instance, so that
-                // object never takes the singleton role.
+                // An existing Connectivity takes the singleton role.
                 if (obj)
+                {
+                    instance = (Connectivity)obj;
+                    instance.Init();
                     return;
+                }
 
                 GameObject singleton = new GameObject(connectivityType.Name.ToString());
                 singleton.AddComponent(connectivityType);

@@ -231,6 +231,11 @@ namespace MIVEFEN.GoogleDriveAccess
 				{
 					break;
 				}
+				// A line break at the end of the text leaves an empty last line, which is no row.
+				if (r == matrix.Length - 1 && text.EndsWith("\n"))
+				{
+					break;
+				}
 				string[] newRow = new string[newKeys.Length];
 				for (int k = 0; k < keys.Length; k++)
 				{

@@ -74,8 +74,8 @@ namespace MIVEFEN.GoogleDriveAccess
         {
             get
             {
-                // Depends only on contentDownload, not on the selected sheet.
-                return contentDownload ? ExternalTSVPath + "tsvcfg.json" : ExternalTSVPath + "tsvcfg2.json";
+                // Each sheet list keeps its own downloaded config, named like its Resources config.
+                return ExternalTSVPath + GetFile() + ".json";
             }
         }
         private static readonly string TSVFileExtension = ".txt";
@@ -327,7 +327,7 @@ public class UniversalCoroutine
 {
     readonly IEnumerator routine;
     MonoBehaviour anchorBehaviour;
-    Coroutine coro;
+    Coroutine coro, innerCoro;
     Action finishAction;
 
     UniversalCoroutine(MonoBehaviour anchorBehaviour, IEnumerator _routine, Action finishAction)
@@ -351,16 +351,18 @@ public class UniversalCoroutine
 
     private IEnumerator GetProxyRoutine()
     {
-        yield return anchorBehaviour.StartCoroutine(routine);
+        yield return innerCoro = anchorBehaviour.StartCoroutine(routine);
         Finish();
     }
 
     public void Stop()
     {
-        // Skips stopping when the anchor is already destroyed.
+        // Skips stopping when the anchor is already destroyed. The routine runs as its own
+        // coroutine, so it is stopped along with the proxy.
         if (coro != null && anchorBehaviour)
         {
             anchorBehaviour.StopCoroutine(coro);
+            anchorBehaviour.StopCoroutine(innerCoro);
         }
     }
 

@@ -82,6 +82,7 @@ namespace MIVEFEN.Ads.Example {
                     // Subscribed before the show call so that a quick dismissal is not missed.
                     AdManagerBase<AdManagerExample>.InterstitialDismissedEvent += EntryInterstitialClosed;
                     interstitialShowing = AdManagerBase<AdManagerExample>.Instance.TryShowEntryInterstitial();
+                    if (!interstitialShowing) AdManagerBase<AdManagerExample>.InterstitialDismissedEvent -= EntryInterstitialClosed;
                 }
             }
             // If the interstitial is showing, wait with termination of this coroutine and with load screen destruction 
