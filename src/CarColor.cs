@@ -22,8 +22,7 @@ public class CarColor : MonoBehaviour
     {
         // SingleOrDefault returns null when no material has this name and throws if two materials
         // share it, so names in the array must be unique.
-        Material mat = material.Where(s => s.name == name).SingleOrDefault();
-        return mat;
+        return material.Where(s => s.name == name).SingleOrDefault();
     }
 
     private void Awake()

@@ -7,7 +7,7 @@ public class CarDecalData
     /// <summary>
     /// Defaults to "1" when no identifier is serialized.
     /// </summary>
-    public string decalId = "1";
+    public string decalId = DecalData.NoneId;
     public Price price;
 
     // Ödül miktarları

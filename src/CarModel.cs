@@ -93,8 +93,7 @@ public class CarModel : MonoBehaviour
     public static GameObject SpawnSummary(string modelId, bool player = false)
     {
         modelId = DebugValue.speedCar == 0 ? modelId : "Car_" + DebugValue.speedCar;
-        var result = CreationHelper.SpawnGameObject(prefabPathSummary + modelId);
-        return result;
+        return CreationHelper.SpawnGameObject(prefabPathSummary + modelId);
     }
 
     // For Menu scene
@@ -187,8 +186,7 @@ public class CarModel : MonoBehaviour
 
         // Flare children are hidden on hardware that Device reports as not decent; only direct
         // children named exactly "flare" are matched.
-        bool isAndroid13 = !Device.IsHardwareDecent();
-        if (isAndroid13)
+        if (!Device.IsHardwareDecent())
         {
             foreach (Transform tf in transform)
             {

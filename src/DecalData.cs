@@ -5,7 +5,7 @@ using UnityEngine;
 /// the "None" decal with id "1".
 /// </summary>
 [System.Serializable]
-public class DecalData:object
+public class DecalData
 {
 	public const string NoneId = "1";
 
@@ -19,7 +19,7 @@ public class DecalData:object
 
 	public DecalData()
 	{
-		this.id = "1";
+		this.id = NoneId;
 		this.name = "None";
 	}
 

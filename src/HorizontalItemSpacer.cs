@@ -13,7 +13,7 @@ public class HorizontalItemSpacer : MonoBehaviour
         float spaceLength = maxX - minX;
         for (int i = 0; i < items.Length; i++)
         {
-            items[i].SetLocalPositionX(items.Length > 1 ? minX + (float)spaceLength / (float)(items.Length - 1) * i : minX);
+            items[i].SetLocalPositionX(items.Length > 1 ? minX + spaceLength / (items.Length - 1) * i : minX);
         }
     }
 }

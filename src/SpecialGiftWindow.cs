@@ -168,9 +168,7 @@ public class SpecialGiftWindow : Window, IEscapeBackable
     Sprite SetSprite()
     {
         CarId();
-        Sprite sprite = carSprites[0];
-
-        return sprite;
+        return carSprites[0];
     }
 
     public void SetPosition(int configuration)

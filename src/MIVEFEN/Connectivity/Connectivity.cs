@@ -37,7 +37,7 @@ namespace MIVEFEN.Connectivity
                     return;
                 }
 
-                GameObject singleton = new GameObject(connectivityType.Name.ToString());
+                GameObject singleton = new GameObject(connectivityType.Name);
                 singleton.AddComponent(connectivityType);
 
                 // Init has to run before listeners subscribe, since it registers the receiver and

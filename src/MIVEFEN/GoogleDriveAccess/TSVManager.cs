@@ -44,8 +44,7 @@ namespace MIVEFEN.GoogleDriveAccess
         }
         public static string GetFile()
         {
-            var keyValuePair = (string)TsvFile[GetTSVFileName()];
-            return keyValuePair;
+            return TsvFile[GetTSVFileName()];
         }
         private static string ResourcesConfigPath
         {
