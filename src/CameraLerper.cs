@@ -28,11 +28,11 @@ public class CameraLerper : MonoBehaviour
     }
 
     /// <summary>
-    /// Position and FOV follow animCurve and rotation follows animCurve2, while animCurve3 shapes
-    /// how fast position closes in. Both tweens share time, but only the rotation tween calls
-    /// Finish.
+    /// Position and FOV follow positionCurve and rotation follows rotationCurve, while
+    /// approachCurve shapes how fast position closes in. Both tweens share time, but only the
+    /// rotation tween calls Finish.
     /// </summary>
-    public void StartLerping(Camera cam, Camera targetCam, float time, System.Action onComplete, AnimationCurve animCurve, AnimationCurve animCurve2, AnimationCurve animCurve3)
+    public void StartLerping(Camera cam, Camera targetCam, float time, System.Action onComplete, AnimationCurve positionCurve, AnimationCurve rotationCurve, AnimationCurve approachCurve)
     {
         this.cam = cam;
         camTransform = cam.transform;
@@ -47,18 +47,18 @@ public class CameraLerper : MonoBehaviour
         this.targetCam = targetCam;
         this.targetCamTransform = targetCam.transform;
 
-        // Seed for Anim2, which feeds each frame's result back in as the next start.
+        // Seed for AnimPositionAndFov, which feeds each frame's result back in as the next start.
         lastPos = camTransform.position;
 
 
 
         this.onComplete = onComplete;
-        easeCurve = animCurve3;
+        easeCurve = approachCurve;
         // Late update so the blend is applied after other scripts have moved the target camera in
         // Update.
-        DOTween.To((f) => Anim2(f), 0f, 1f, time).SetEase(animCurve).SetUpdate(UpdateType.Late);
+        DOTween.To((f) => AnimPositionAndFov(f), 0f, 1f, time).SetEase(positionCurve).SetUpdate(UpdateType.Late);
 
-        DOTween.To((f) => Anim3(f), 0f, 1f, time).SetEase(animCurve2).SetUpdate(UpdateType.Late).OnComplete(Finish);
+        DOTween.To((f) => AnimRotation(f), 0f, 1f, time).SetEase(rotationCurve).SetUpdate(UpdateType.Late).OnComplete(Finish);
     }
 
     public void StartLerping(Camera cam, Camera targetCam, float time, System.Action onComplete, AnimationCurve animCurve)
@@ -104,7 +104,7 @@ public class CameraLerper : MonoBehaviour
         newCamTransform.position = Helper.ULerp(initialPosition, targetCamTransform.position, progress);
     }
 
-    private void Anim2(float progress)
+    private void AnimPositionAndFov(float progress)
     {
         Vector3 targetPos = targetCamTransform.position;
 
@@ -121,7 +121,7 @@ public class CameraLerper : MonoBehaviour
 
     }
 
-    private void Anim3(float progress)
+    private void AnimRotation(float progress)
     {
         newCamTransform.rotation = Quaternion.Slerp(camTransform.rotation, targetCamTransform.rotation, progress);
 

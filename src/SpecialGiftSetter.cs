@@ -40,11 +40,11 @@ public class SpecialGiftSetter : MonoBehaviour
         {
             // "0" disables the gift, "Instant_churn" asks Firebase, and any other value is read as
             // a race count.
-            if (!(gift_trigger == "0"))
+            if (gift_trigger != "0")
             {
                 if (gift_trigger == "Instant_churn")
                 {
-                    base.StartCoroutine(this.SetForChurn());
+                    StartCoroutine(SetForChurn());
                     return;
                 }
                 this.SetAfterRaces(int.Parse(Global.gift_trigger));
@@ -78,7 +78,7 @@ public class SpecialGiftSetter : MonoBehaviour
         FirebaseHelper.SetDevMode(true, 0, 0, 30);
         // Waits for a fresh fetch and activation so "will_churn" reflects the new prediction, not
         // cached values.
-        yield return base.StartCoroutine(LoadConfigGame.ReDownloadAndActivate());
+        yield return StartCoroutine(LoadConfigGame.ReDownloadAndActivate());
         if (Firebase.RemoteConfig.FirebaseRemoteConfig.GetValue("will_churn", null).BooleanValue)
         {
             this.SetGiftWindow(true);

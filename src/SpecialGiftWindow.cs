@@ -75,7 +75,7 @@ public class SpecialGiftWindow : Window, IEscapeBackable
 
     string CarId()
     {
-        int rng = 0;
+        int index = 0;
 
         // A car id that is not listed in idTable never yields a car gift, even if that car is
         // unowned.
@@ -89,15 +89,15 @@ public class SpecialGiftWindow : Window, IEscapeBackable
         // table is preferred over an earlier one.
         while(!HasAllCars() && CarManager.Instance.IsCarOwned(carId.ToString()))
         {
-            rng = idTable.IndexOf(carId);
+            index = idTable.IndexOf(carId);
 
-            if (carId == idTable[rng] && rng != idTable.Length - 1)
+            if (carId == idTable[index] && index != idTable.Length - 1)
             {
-                carId = idTable[rng + 1];
+                carId = idTable[index + 1];
             }
-            else if (carId == idTable[rng] && rng == idTable.Length - 1)
+            else if (carId == idTable[index] && index == idTable.Length - 1)
             {
-                for (int x = rng - 1; x >= 0; x--)
+                for (int x = index - 1; x >= 0; x--)
                 {
                     if (!ownedId[x])
                     {
@@ -107,13 +107,13 @@ public class SpecialGiftWindow : Window, IEscapeBackable
                 }
             }
 
-            if (rng == idTable.Length - 1)
+            if (index == idTable.Length - 1)
             {
-                rng = 0;
+                index = 0;
             }
             else
             {
-                rng += 1;
+                index += 1;
             }
         }
 

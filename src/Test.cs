@@ -87,7 +87,7 @@ public class Test : MonoBehaviour
 
         if (GUIGrid.Button(5, 0, "upgrade count test"))
         {
-            CarData @d = GameData.instance.cars[0];
+            CarData carData = GameData.instance.cars[0];
         }
 
         if (GUIGrid.Button(6, 0, "rawwr"))
